@@ -13,11 +13,8 @@ namespace Example
 			Host.PlayerPrefsPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "skate-example-playerprefs.txt");
 			if (System.IO.File.Exists(Host.PlayerPrefsPath)) System.IO.File.Delete(Host.PlayerPrefsPath);
 			UnityEngine.Random.InitState(7);
-			if (args.Length > 0 && args[0] == "car") return 0;
-			SkateScenes.Register();
-			Host.LoadScene(0);
-			Host.Seconds(3.1f);
-			Console.WriteLine("Loaded scene: " + Host.LoadedScene);
+			if (args.Length > 0 && args[0] == "car") CarRace.Play();
+			else SkateGame.Play();
 			return 0;
 		}
 	}

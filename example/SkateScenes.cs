@@ -17,15 +17,5 @@ namespace Example
 		{
 			Add<splash>(Make("Splash"));
 		}
-
-		public static void MainMenu()
-		{
-			Make("MainMenu");
-		}
-
-		public static void Gameplay()
-		{
-			Make("Gameplay");
-		}
 	}
 }
