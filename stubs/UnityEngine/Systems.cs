@@ -338,7 +338,7 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static int depth;
 
-		internal static void BeginFrame() { matrix = Matrix4x4.identity; color = Color.white; }
+		internal static void BeginFrame() { matrix = Matrix4x4.identity; color = Color.white; Host.guiDraws.Clear(); }
 
 		static bool Clicked(Rect r)
 		{
