@@ -194,6 +194,7 @@ namespace UnityEngine
 			parentT = p;
 			if (p != null) p.children.Add(this);
 			if (worldPositionStays) { position = pos; rotation = rot; }
+			if (p != null && !p.owner.inScene && owner.inScene) Host.Prefab(owner); // a child of a prefab is part of it
 		}
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public int childCount { get { return children.Count; } }
