@@ -19,7 +19,7 @@ namespace Example
 			Texture[] clothes = new Texture[5];
 			for (int i = 0; i < 5; i++) clothes[i] = Texture("clothes" + (i + 1));
 
-			// ---- the rider: selection ride, Control, spawners, power-ups; model, deck and colliders below ----
+			// ---- the rider: selection ride, Control, spawners, power-ups; its model, deck and colliders further on ----
 			GameObject rider = Make("FemaleSkaterWithBoardCustom", null, RiderX, 0, 0);
 			rider.transform.localEulerAngles = new Vector3(0, 180, 0);
 			Add<Rigidbody>(rider, r => { r.useGravity = false; r.mass = 60; });
@@ -28,20 +28,6 @@ namespace Example
 			float[] lengths = { 2, 0, 0.8f, 1, 0.5f, 0.5f, 1.2f, 1, 1.5f };
 			for (int i = 0; i < clips.Length; i++) Host.SetClip(anim, clips[i], lengths[i]);
 			AudioSource jumpSound = Add<AudioSource>(rider, a => { a.clip = Clip("jump"); a.playOnAwake = false; });
-			GameObject model = Make("FemaleSkaterWithBoard", rider);
-			GameObject civilian = Make("FemaleCivilian", model);
-			Add<SkinnedMeshRenderer>(civilian, r => r.material.mainTexture = clothes[0]);
-			Add<AudioSource>(civilian, a => { a.clip = Clip("coin"); a.playOnAwake = false; });
-			Add<BoxCollider>(Make("Bip01", civilian, 0, 0.8f, 0), c => { c.isTrigger = true; c.size = new Vector3(0.6f, 1.6f, 0.6f); });
-			GameObject deck = Make("skateboard_Deck", model);
-			Add<MeshRenderer>(deck);
-			GameObject collide = Make("CharacterCollider", rider, 0, 0.1102295f, 0);
-			Add<BoxCollider>(collide, c => { c.isTrigger = true; c.center = new Vector3(0, 0.7f, 0); c.size = new Vector3(0.6f, 1.4f, 0.6f); });
-			GameObject shield = Inactive(Make("ShieldEffect", rider));
-			GameObject magnetObject = Inactive(Make("MagnetObject", rider));
-			GameObject boosterEffect = Inactive(Make("BoosterEffect", rider));
-			GameObject lightningHand = Inactive(Make("LightningHand", rider));
-
 			GameObject camSelection = Make("CamSelection", rider, 0, 3, -8);
 			camSelection.tag = "MainCamera";
 			Add<Camera>(camSelection);
@@ -54,9 +40,9 @@ namespace Example
 			Transform coinPack = Host.Prefab(Make("CoinPack")).transform;
 			for (int i = 0; i < 5; i++)
 			{
-				GameObject coin = Make("Coin", coinPack.gameObject, 0, 0.5f, -4 * i);
+				GameObject coin = Make("Coin", coinPack.gameObject, 0, 1, -4 * i);
 				Add<SpriteRenderer>(coin);
-				Add<SphereCollider>(coin, c => c.isTrigger = true);
+				Add<SphereCollider>(coin, c => { c.isTrigger = true; c.radius = 0.3f; });
 				Add<CoinCollider>(coin);
 			}
 			GameObject magnetCoin = PowerUp<CoinMagnetCollider>("MagnetCoin");
@@ -131,7 +117,7 @@ namespace Example
 			});
 			GameObject autoTurn1 = Make("AutoTurn1", turnDesert);
 			Add<BoxCollider>(autoTurn1, c => { c.isTrigger = true; c.center = new Vector3(0, 1, 0); c.size = new Vector3(12, 4, 2); });
-			Add<AutoTurnTerrain1>(autoTurn1, a => { a.character = rider; a.collide = collide; });
+			AutoTurnTerrain1 autoTurnScript = Add<AutoTurnTerrain1>(autoTurn1, a => a.character = rider);
 			GameObject turn1Cube = Make("Turn1Cube", turnDesert);
 			Wall("CornerWall1", turnDesert, 0, -6, new Vector3(14, 2, 1));
 
@@ -143,6 +129,24 @@ namespace Example
 			Add<BoxCollider>(autoTurn2, c => { c.isTrigger = true; c.center = new Vector3(0, 1, 0); c.size = new Vector3(2, 4, 12); });
 			Add<AutoTurnTerrain2>(autoTurn2, a => a.character = rider);
 			Wall("CornerWall2", turnCity, 6, 0, new Vector3(1, 2, 14));
+
+			// The model comes after the corners, so their LateUpdate sees a double tap before ShaderSwitching uses it up.
+			// Bip01 (the chest, which picks up coins and power-ups) sits above the feet box that meets the obstacles.
+			GameObject model = Make("FemaleSkaterWithBoard", rider);
+			GameObject civilian = Make("FemaleCivilian", model);
+			Add<SkinnedMeshRenderer>(civilian, r => r.material.mainTexture = clothes[0]);
+			Add<AudioSource>(civilian, a => { a.clip = Clip("coin"); a.playOnAwake = false; });
+			Add<BoxCollider>(Make("Bip01", civilian, 0, 0.8f, 0), c => { c.isTrigger = true; c.center = new Vector3(0, 0.2f, 0); c.size = new Vector3(0.6f, 0.8f, 1.6f); });
+			GameObject deck = Make("skateboard_Deck", model);
+			Add<MeshRenderer>(deck);
+			GameObject collide = Make("CharacterCollider", rider, 0, 0.1102295f, 0);
+			Add<BoxCollider>(collide, c => { c.isTrigger = true; c.center = new Vector3(0, 0.2f, 0); c.size = new Vector3(0.6f, 0.4f, 1.2f); });
+			GameObject shield = Inactive(Make("ShieldEffect", rider));
+			GameObject magnetObject = Inactive(Make("MagnetObject", rider));
+			GameObject boosterEffect = Inactive(Make("BoosterEffect", rider));
+			GameObject lightningHand = Inactive(Make("LightningHand", rider));
+
+			autoTurnScript.collide = collide;
 
 			TrackrespawnTerrain1 respawn1 = null, respawn2 = null;
 			foreach (GameObject t in new[] { tile1, tile2 })
@@ -330,9 +334,9 @@ namespace Example
 
 		static GameObject PowerUp<T>(string name) where T : Component
 		{
-			GameObject g = Make(name, null, 0, 0.5f, 0);
+			GameObject g = Make(name, null, 0, 1, 0);
 			Add<MeshRenderer>(g);
-			Add<SphereCollider>(g, c => c.isTrigger = true);
+			Add<SphereCollider>(g, c => { c.isTrigger = true; c.radius = 0.3f; });
 			Add<T>(g);
 			return Host.Prefab(g);
 		}

@@ -41,14 +41,16 @@ public class RandomObstacles : MonoBehaviour
 			obsNum = Random.Range (0, 7);
 			if (checkVal == 6) {
 				if (obsNum == 2 || obsNum == 3) {
-					// The retry spawns its own obstacle, yet this call goes on and spawns the
-					// rejected one as well.
+					obsNum = checkVal;
 					randomObstacleGenerator ();
+					return;
 				}
 			}
 			if (checkVal == 2 || checkVal == 3) {
 				if (obsNum == 6) {
+					obsNum = checkVal;
 					randomObstacleGenerator ();
+					return;
 				}
 			}
 			GameObject obs = Instantiate(obstacles[obsNum]) as GameObject;
