@@ -446,6 +446,7 @@ public class SkateRunTests : EngineTest
 		Assert.Equal(0, near.childCount);
 		Assert.Equal(farCoin, far.GetChild(0).position);
 		Assert.True(CoinCollider.CoinsCollected >= collected + 5);
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
