@@ -78,6 +78,7 @@ public class CoinCollider : MonoBehaviour
 		PlayerPrefs.SetInt("CoinsValT" , PlayerPrefs.GetInt("CoinsValT") + 1);
 		}
 		CoinBonusScore = CoinBonusScore + 10;
+		ShaderSwitching.FillBar();
 		}
 	}
 

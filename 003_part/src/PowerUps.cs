@@ -77,17 +77,17 @@ public class PowerUps : MonoBehaviour
                 MagnetObject.active = true;
                 // Upgrade count to seconds: 0→4, 1→5, 2→7, 3→9, 4→11, 5 or more→13. A negative
                 // count keeps the previous value.
-                if (PlayerPrefs.GetInt("MagnetClickCount") == 0)
+                if (PlayerPrefs.GetInt("MagnetClickCount" + nextSelection.count) == 0)
                     MagnetEffectTime = 4;
-                if (PlayerPrefs.GetInt("MagnetClickCount") == 1)
+                if (PlayerPrefs.GetInt("MagnetClickCount" + nextSelection.count) == 1)
                     MagnetEffectTime = 5;
-                if (PlayerPrefs.GetInt("MagnetClickCount") == 2)
+                if (PlayerPrefs.GetInt("MagnetClickCount" + nextSelection.count) == 2)
                     MagnetEffectTime = 7;
-                if (PlayerPrefs.GetInt("MagnetClickCount") == 3)
+                if (PlayerPrefs.GetInt("MagnetClickCount" + nextSelection.count) == 3)
                     MagnetEffectTime = 9;
-                if (PlayerPrefs.GetInt("MagnetClickCount") == 4)
+                if (PlayerPrefs.GetInt("MagnetClickCount" + nextSelection.count) == 4)
                     MagnetEffectTime = 11;
-                if (PlayerPrefs.GetInt("MagnetClickCount") >= 5)
+                if (PlayerPrefs.GetInt("MagnetClickCount" + nextSelection.count) >= 5)
                     MagnetEffectTime = 13;
                 Invoke("DeactivateMagnetEffect", MagnetEffectTime);
             }
@@ -98,17 +98,17 @@ public class PowerUps : MonoBehaviour
         if (DoublerActive)
         {
             // Same seconds per upgrade count as the magnet.
-            if (PlayerPrefs.GetInt("DoublerClickCount") == 0)
+            if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) == 0)
                 DoublerEffectTime = 4;
-            if (PlayerPrefs.GetInt("DoublerClickCount") == 1)
+            if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) == 1)
                 DoublerEffectTime = 5;
-            if (PlayerPrefs.GetInt("DoublerClickCount") == 2)
+            if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) == 2)
                 DoublerEffectTime = 7;
-            if (PlayerPrefs.GetInt("DoublerClickCount") == 3)
+            if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) == 3)
                 DoublerEffectTime = 9;
-            if (PlayerPrefs.GetInt("DoublerClickCount") == 4)
+            if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) == 4)
                 DoublerEffectTime = 11;
-            if (PlayerPrefs.GetInt("DoublerClickCount") >= 5)
+            if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) >= 5)
                 DoublerEffectTime = 13;
             Invoke("DeactivateDoublerEffect", DoublerEffectTime);
             OneTimeDoubler = true;
@@ -117,17 +117,17 @@ public class PowerUps : MonoBehaviour
         if ((SpeedBoosterActive) && (OneTimeBooster == false))
         {
             // The boost steps by 2 seconds, from 4 at count 0 to 14 at 5 or more.
-            if (PlayerPrefs.GetInt("BoostClickCount") == 0)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 0)
                 BoostEffectTime = 4;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 1)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 1)
                 BoostEffectTime = 6;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 2)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 2)
                 BoostEffectTime = 8;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 3)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 3)
                 BoostEffectTime = 10;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 4)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 4)
                 BoostEffectTime = 12;
-            if (PlayerPrefs.GetInt("BoostClickCount") >= 5)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) >= 5)
                 BoostEffectTime = 14;
 
             Invoke("DeactivateSpeedBooster", BoostEffectTime);

@@ -21,6 +21,11 @@ public class ShaderSwitching : MonoBehaviour
     public static bool OneTimeBooster;
     [NonSerialized]
     public static bool progressBarFull;
+    /// <summary>
+    /// The coin bar, counted in coins. FillBar adds to it and sets progressBarFull at 50.
+    /// </summary>
+    [NonSerialized]
+    public static float progressBarFill;
     public int InvisibilityEffectTime;
     /// <summary>
     /// Clears the static flags on scene start so a power-up state from the previous run does not
@@ -29,8 +34,26 @@ public class ShaderSwitching : MonoBehaviour
     public virtual void Start()
     {
         progressBarFull = false;
+        progressBarFill = 0;
         OneTimeShield = false;
         OneTimeBooster = false;
+    }
+
+    /// <summary>
+    /// CoinCollider calls this for each coin collected. While the bar is not full a coin adds 1
+    /// plus the CoinBar bonus bought for the worn outfit: 30%, 50%, 75%, then 110% from level 4.
+    /// </summary>
+    public static void FillBar()
+    {
+        if (progressBarFull)
+            return;
+        int level = PlayerPrefs.GetInt("CoinBarClickCount" + nextSelection.count);
+        progressBarFill += 1 + (level >= 4 ? 1.1f : level == 3 ? 0.75f : level == 2 ? 0.5f : level == 1 ? 0.3f : 0);
+        if (progressBarFill >= 50)
+        {
+            progressBarFull = true;
+            progressBarFill = 0;
+        }
     }
 
     public virtual void LateUpdate()
@@ -96,17 +119,17 @@ public class ShaderSwitching : MonoBehaviour
             shieldEffect.active = true;
             // More upgrade clicks give a longer effect, two seconds per step: 0 gives 6 s, 4 gives
             // 14 s, and 5 or more caps at 16 s. A negative count leaves the previous value.
-            if (PlayerPrefs.GetInt("InvisibilityClickCount") == 0)
+            if (PlayerPrefs.GetInt("InvisibilityClickCount" + nextSelection.count) == 0)
                 InvisibilityEffectTime = 6;
-            if (PlayerPrefs.GetInt("InvisibilityClickCount") == 1)
+            if (PlayerPrefs.GetInt("InvisibilityClickCount" + nextSelection.count) == 1)
                 InvisibilityEffectTime = 8;
-            if (PlayerPrefs.GetInt("InvisibilityClickCount") == 2)
+            if (PlayerPrefs.GetInt("InvisibilityClickCount" + nextSelection.count) == 2)
                 InvisibilityEffectTime = 10;
-            if (PlayerPrefs.GetInt("InvisibilityClickCount") == 3)
+            if (PlayerPrefs.GetInt("InvisibilityClickCount" + nextSelection.count) == 3)
                 InvisibilityEffectTime = 12;
-            if (PlayerPrefs.GetInt("InvisibilityClickCount") == 4)
+            if (PlayerPrefs.GetInt("InvisibilityClickCount" + nextSelection.count) == 4)
                 InvisibilityEffectTime = 14;
-            if (PlayerPrefs.GetInt("InvisibilityClickCount") >= 5)
+            if (PlayerPrefs.GetInt("InvisibilityClickCount" + nextSelection.count) >= 5)
                 InvisibilityEffectTime = 16;
 
             // NormalShader later switches the shield off and the collider back on, so this delay
@@ -173,17 +196,17 @@ public class ShaderSwitching : MonoBehaviour
             skateboard_Deck.transform.renderer.material.color = color16;
             // Boost lasts 4 s at 0 clicks, rising two seconds per click to a cap of 14 s at 5 or
             // more.
-            if (PlayerPrefs.GetInt("BoostClickCount") == 0)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 0)
                 PowerUps.BoostEffectTime = 4;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 1)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 1)
                 PowerUps.BoostEffectTime = 6;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 2)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 2)
                 PowerUps.BoostEffectTime = 8;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 3)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 3)
                 PowerUps.BoostEffectTime = 10;
-            if (PlayerPrefs.GetInt("BoostClickCount") == 4)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 4)
                 PowerUps.BoostEffectTime = 12;
-            if (PlayerPrefs.GetInt("BoostClickCount") >= 5)
+            if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) >= 5)
                 PowerUps.BoostEffectTime = 14;
 
             // BoostEffectTime is written to the shared PowerUps field here, so other code reading
