@@ -36,11 +36,11 @@ public class MissionSet2 : MonoBehaviour
                 this.Tick1_3.active = true;
                 PlayerPrefs.SetInt("Mission2ObsCount", PlayerPrefs.GetInt("Mission2ObsCount") + 1);
             }
-            if (PlayerPrefs.HasKey("Tick2_1Value") == required && PlayerPrefs.GetString("Tick1_1Value") == "true")
+            if (PlayerPrefs.HasKey("Tick2_1Value") == required && PlayerPrefs.GetString("Tick2_1Value") == "true")
             {
                 this.Tick1_1.active = true;
             }
-            if (PlayerPrefs.HasKey("Tick2_2Value") == required && PlayerPrefs.GetString("Tick1_2Value") == "true")
+            if (PlayerPrefs.HasKey("Tick2_2Value") == required && PlayerPrefs.GetString("Tick2_2Value") == "true")
             {
                 this.Tick1_2.active = true;
             }
