@@ -235,7 +235,6 @@ namespace Example
 			Add<PauseBtnClick>(pauseButton, p => { p.ScrollContainer = scroll; p.PauseMenuPanel = pauseMenu; p.camSmoothFollowScript = follow; });
 			Add<ResumeBtn>(Make("ResumeBtn", pauseMenu), r => { r.ScrollContainer = scroll; r.PauseMenuPanel = pauseMenu; r.pausebtn = pauseButton; });
 			Add<Restartbtn>(Make("Restartbtn", scroll));
-			Add<SkateAgainPressed>(Make("SkateAgain", scroll));
 			Add<MenuClick>(Make("MenuButton", scroll), m => m.Panel = pauseMenu);
 			Add<ShowAds>(Make("AdButtons", scroll));
 
