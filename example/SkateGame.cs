@@ -53,7 +53,7 @@ namespace Example
 		}
 
 		// A swipe as the touch screen gives it: the finger goes down, moves, and lifts, one frame each.
-		static void Swipe(Vector2 from, Vector2 to)
+		public static void Swipe(Vector2 from, Vector2 to)
 		{
 			Host.Touch(from, TouchPhase.Began);
 			Host.Frame();

@@ -29,13 +29,8 @@ public class SkateRunTests : EngineTest
 
 	static void Swipe(float dx, float dy)
 	{
-		Vector2 from = new Vector2(400, 240), to = from + new Vector2(dx, dy);
-		Host.Touch(from, TouchPhase.Began);
-		Host.Frame();
-		Host.Touch(to, TouchPhase.Moved);
-		Host.Frame();
-		Host.Touch(to, TouchPhase.Ended);
-		Host.Frame();
+		Vector2 from = new Vector2(400, 240);
+		SkateGame.Swipe(from, from + new Vector2(dx, dy));
 		Host.Seconds(0.4f);
 	}
 
