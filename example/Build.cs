@@ -25,6 +25,17 @@ namespace Example
 
 		public static GameObject Inactive(GameObject g) { g.SetActive(false); return g; }
 
+		// Steps frames until the condition holds, at most the seconds given.
+		public static bool Until(Func<bool> condition, float seconds)
+		{
+			for (int i = 0; i < seconds / 0.02f; i++)
+			{
+				if (condition()) return true;
+				Host.Frame();
+			}
+			return condition();
+		}
+
 		// Blank placeholder art.
 		public static Texture2D Texture(string name) { Texture2D t = new Texture2D(4, 4); t.name = name; return t; }
 		public static AudioClip Clip(string name) { AudioClip c = new AudioClip(); c.name = name; return c; }

@@ -4,6 +4,7 @@
 // builds scenes, feeds input and prints; Random is seeded by Program, so a run repeats.
 using System;
 using UnityEngine;
+using static Example.Build;
 
 namespace Example
 {
@@ -61,11 +62,6 @@ namespace Example
 			Host.Frame();
 			Host.Touch(to, TouchPhase.Ended);
 			Host.Frame();
-		}
-
-		static void Until(Func<bool> condition, float seconds)
-		{
-			for (int i = 0; i < seconds / 0.02f && !condition(); i++) Host.Frame();
 		}
 	}
 }

@@ -29,14 +29,5 @@ public abstract class EngineTest
 		foreach (KeyValuePair<FieldInfo, object> f in firstValues) f.Key.SetValue(null, f.Value);
 	}
 
-	// Steps frames until the condition holds, at most the seconds given.
-	protected static bool Until(Func<bool> condition, float seconds)
-	{
-		for (int i = 0; i < seconds / 0.02f; i++)
-		{
-			if (condition()) return true;
-			Host.Frame();
-		}
-		return condition();
-	}
+	protected static bool Until(Func<bool> condition, float seconds) { return Example.Build.Until(condition, seconds); }
 }

@@ -297,12 +297,7 @@ namespace UnityEngine
 		}
 
 		// Collision messages reach disabled behaviours too, as in the engine.
-		static void Send(GameObject g, string message, object arg)
-		{
-			if (g.destroyed || !g.activeInHierarchy) return;
-			foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToList())
-				if (Runtime.Live(m)) Runtime.Message(m, message, arg, true);
-		}
+		static void Send(GameObject g, string message, object arg) { if (!g.destroyed) Runtime.SendMessage(g, message, arg, true); }
 
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
