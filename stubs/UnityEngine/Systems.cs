@@ -250,12 +250,14 @@ namespace UnityEngine
 			return all;
 		}
 
-		// Moves bodies by their velocity, then tells each pair that starts to overlap.
+		// Moves bodies by their wheels and velocity, then tells each pair that starts to overlap.
 		internal static void Step(float dt)
 		{
+			List<WheelCollider> wheels = Runtime.scene.ToList().Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.OfType<WheelCollider>()).Where(w => w.enabled).ToList();
 			foreach (Rigidbody rb in Runtime.scene.ToList().Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
 				if (!rb.isKinematic)
 				{
+					Drive(rb, wheels.Where(w => w.attachedRigidbody == rb).ToList(), dt);
 					Vector3 v = rb.velocity * dt;
 					if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 					if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
@@ -294,6 +296,33 @@ namespace UnityEngine
 					Send(b.gameObject, "OnCollisionEnter", new Collision(a, b, point));
 				}
 			}
+		}
+
+		// The wheels of a body: motor torque / radius pushes it along its forward and brake torque / radius slows it
+		// toward standstill, through its mass; drag takes velocity * drag off per second; the front wheels' steer angle
+		// turns it about its up axis by speed * tan(angle) / wheelbase; each wheel's rpm follows the forward speed.
+		// A wheeled body slower than the engine's sleep threshold (kinetic energy 0.005 per unit mass) comes to rest.
+		static void Drive(Rigidbody rb, List<WheelCollider> wheels, float dt)
+		{
+			if (wheels.Count == 0) return;
+			Transform t = rb.transform;
+			float push = 0, brake = 0, turn = 0;
+			foreach (WheelCollider w in wheels)
+			{
+				push += w.motorTorque / w.radius;
+				brake += w.brakeTorque / w.radius;
+				float z = Vector3.Dot(w.transform.position - t.position, t.forward);
+				if (z > 0) turn += (float)Math.Tan(w.steerAngle * Mathf.Deg2Rad) / (2 * z) / wheels.Count(f => Vector3.Dot(f.transform.position - t.position, t.forward) > 0);
+			}
+			Vector3 v = rb.velocity + t.forward * (push / rb.mass * dt);
+			v = v.normalized * Math.Max(0, v.magnitude - brake / rb.mass * dt);
+			v -= v * Math.Min(1, rb.drag * dt);
+			if (v.sqrMagnitude / 2 < 0.005f) v = Vector3.zero;
+			float forward = Vector3.Dot(v, t.forward);
+			Quaternion yaw = Quaternion.AngleAxis(forward * turn * dt * Mathf.Rad2Deg, t.up);
+			t.rotation = yaw * t.rotation;
+			rb.velocity = yaw * v;
+			foreach (WheelCollider w in wheels) w.rpm = forward / (2 * (float)Math.PI * w.radius) * 60;
 		}
 
 		// Collision messages reach disabled behaviours too, as in the engine.
