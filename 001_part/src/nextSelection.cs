@@ -25,8 +25,7 @@ public class nextSelection : MonoBehaviour {
 	public GameObject playbutton;
 	public GameObject buybutton;
 	/// <summary>
-	/// Static, so the selected index survives scene reloads and is shared by every instance; it
-	/// starts at 1, matching clothes1 in Start.
+	/// Static, so it is shared by every instance; Start sets it back to 1 with clothes1.
 	/// </summary>
 	[System.NonSerialized]
 	public static int count=1; 
@@ -43,6 +42,7 @@ public class nextSelection : MonoBehaviour {
 	
 	public virtual void Start () {
 		femaleCivilian.transform.renderer.material.mainTexture=clothes1 as Texture;
+		count=1;
 		Invoke("Admob",2);
 	}
 	
