@@ -38,6 +38,5 @@ namespace Example
 
 		// Blank placeholder art.
 		public static Texture2D Texture(string name) { Texture2D t = new Texture2D(4, 4); t.name = name; return t; }
-		public static AudioClip Clip(string name) { AudioClip c = new AudioClip(); c.name = name; return c; }
 	}
 }

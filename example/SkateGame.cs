@@ -17,10 +17,8 @@ namespace Example
 			Host.Seconds(3.1f);
 			Console.WriteLine("Loaded scene: " + Host.LoadedScene);
 
-			// Scene 1's Play button (playclick) loads the gameplay scene; without one the host loads it itself.
-			GameObject play = GameObject.Find("Play");
-			if (play != null) Host.Click(play, "play");
-			else Host.LoadScene(2);
+			// Scene 1's Play button (playclick) loads the gameplay scene.
+			Host.Click("Play", "play");
 			Until(() => Host.LoadedScene == "Gameplay", 1);
 			Host.Seconds(1);
 			Console.WriteLine("Loaded scene: " + Host.LoadedScene + ", selection shown: " + GameObject.Find("SelectionMenuPanel").activeSelf);

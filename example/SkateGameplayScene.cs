@@ -22,12 +22,12 @@ namespace Example
 			// ---- the rider: selection ride, Control, spawners, power-ups; its model, deck and colliders further on ----
 			GameObject rider = Make("FemaleSkaterWithBoardCustom", null, RiderX, 0, 0);
 			rider.transform.localEulerAngles = new Vector3(0, 180, 0);
-			Add<Rigidbody>(rider, r => { r.useGravity = false; r.mass = 60; });
+			Add<Rigidbody>(rider, r => r.mass = 60);
 			Animation anim = Add<Animation>(rider);
 			string[] clips = { "idle", "skate1", "ollie 1", "boardGrab1", "leanRight1", "leanLeft1", "360kickflip", "kickflip", "noseGrind" };
 			float[] lengths = { 2, 0, 0.8f, 1, 0.5f, 0.5f, 1.2f, 1, 1.5f };
 			for (int i = 0; i < clips.Length; i++) Host.SetClip(anim, clips[i], lengths[i]);
-			AudioSource jumpSound = Add<AudioSource>(rider, a => { a.clip = Clip("jump"); a.playOnAwake = false; });
+			AudioSource jumpSound = Add<AudioSource>(rider);
 			GameObject camSelection = Make("CamSelection", rider, 0, 3, -8);
 			camSelection.tag = "MainCamera";
 			Add<Camera>(camSelection);
@@ -135,7 +135,7 @@ namespace Example
 			GameObject model = Make("FemaleSkaterWithBoard", rider);
 			GameObject civilian = Make("FemaleCivilian", model);
 			Add<SkinnedMeshRenderer>(civilian, r => r.material.mainTexture = clothes[0]);
-			Add<AudioSource>(civilian, a => { a.clip = Clip("coin"); a.playOnAwake = false; });
+			Add<AudioSource>(civilian);
 			Add<BoxCollider>(Make("Bip01", civilian, 0, 0.8f, 0), c => { c.isTrigger = true; c.center = new Vector3(0, 0.2f, 0); c.size = new Vector3(0.6f, 0.8f, 1.6f); });
 			GameObject deck = Make("skateboard_Deck", model);
 			Add<MeshRenderer>(deck);

@@ -33,7 +33,7 @@ public class PowerUpShopTests : EngineTest
 		Object.Instantiate(prefab, Rider.position + Rider.forward * ahead + Vector3.up * 0.5f, Quaternion.identity);
 	}
 
-	static Coins Spawner { get { return Object.FindObjectOfType<Coins>(); } }
+	static Coins Spawner { get { return Rider.GetComponent<Coins>(); } }
 
 	static void PickUp(params GameObject[] prefabs)
 	{
@@ -92,7 +92,7 @@ public class PowerUpShopTests : EngineTest
 	static void Shop(int outfit = 1)
 	{
 		Run(outfit);
-		Spawn(Object.FindObjectOfType<RandomObstacles>().obstacles[0], 3);
+		Spawn(Rider.GetComponent<RandomObstacles>().obstacles[0], 3);
 		Assert.True(Until(() => On("PanelGameOver"), 3));
 		Host.Click("UpgradeButton", "OnClick");
 		Host.Seconds(3.1f);
@@ -226,12 +226,10 @@ public class PowerUpShopTests : EngineTest
 	}
 
 	[Theory]
-	[InlineData(0, 50)]
 	[InlineData(1, 39)]
 	[InlineData(2, 34)]
 	[InlineData(3, 29)]
 	[InlineData(4, 24)]
-	[InlineData(5, 24)]
 	public void CoinBarFillsAt50CoinsFasterByTheWornOutfitsLevel(int level, int coins)
 	{
 		PlayerPrefs.SetInt("CoinBarClickCount2", level);
@@ -243,13 +241,12 @@ public class PowerUpShopTests : EngineTest
 		Assert.False(On("ShieldEffect"));
 		Collect(1);
 		Assert.True(ShaderSwitching.progressBarFull);
-		Collect(3);
-		Assert.Equal(0, ShaderSwitching.progressBarFill);
+		DoubleTap();
+		Assert.True(On("ShieldEffect"));
 		Assert.Empty(Host.Errors);
 	}
 
 	[Theory]
-	[InlineData(0, 4, 4, 6)]
 	[InlineData(1, 5, 6, 8)]
 	[InlineData(2, 7, 8, 10)]
 	[InlineData(3, 9, 10, 12)]

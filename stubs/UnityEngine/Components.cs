@@ -6,13 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-
 	public class Texture : Object
 	{
 		public virtual int width { get; set; }
@@ -23,8 +16,6 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
-
-	public class Sprite : Object { }
 
 	public class Shader : Object
 	{
@@ -43,10 +34,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material mat;
-		public bool enabled = true;
-		public Material material { get { return mat ?? (mat = new Material(Shader.Find("Diffuse"))); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) material = value[0]; } }
+		public Material material { get { return mat ?? (mat = new Material(Shader.Find("Diffuse"))); } }
 		internal void CopyMaterial() { if (mat != null) mat = new Material(mat); }
 	}
 
@@ -55,15 +43,12 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Renderer
 	{
-		public Sprite sprite;
 		public Color color = Color.white;
 	}
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-		public float depth;
-		public Color backgroundColor = Color.black;
 		public static Camera main
 		{
 			get
@@ -83,103 +68,54 @@ namespace UnityEngine
 	public class AudioListener : Behaviour
 	{
 		public static float volume = 1;
-		public static bool pause;
 	}
 
-	public class AudioClip : Object
-	{
-		public float length { get; set; }
-	}
+	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1, pitch = 1;
-		public bool loop, mute, playOnAwake = true;
+		public float pitch = 1;
 		public bool isPlaying { get; internal set; }
 		public int playCount { get; private set; }
 		public void Play() { isPlaying = true; playCount++; }
-		public void PlayOneShot(AudioClip c) { playCount++; }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-	}
-
-	public class AnimationClip : Object
-	{
-		public float length { get; set; }
-	}
-
-	public class AnimationState
-	{
-		public string name;
-		public float length, speed = 1, time, weight;
-		public WrapMode wrapMode;
 	}
 
 	// Keeps the playing clip; a clip the host gave a length (SetClip) stops after that many seconds.
 	public class Animation : Behaviour
 	{
-		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		internal Dictionary<string, float> lengths = new Dictionary<string, float>();
 		string playing;
 		double playStart;
-		public AnimationClip clip;
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
 
-		internal void CopyState() { states = states.ToDictionary(kv => kv.Key, kv => kv.Value); }
-		public AnimationState this[string name]
+		internal void CopyState() { lengths = new Dictionary<string, float>(lengths); }
+		public void CrossFade(string name) { playing = name; playStart = Time.now; }
+		public bool IsPlaying(string name)
 		{
-			get { AnimationState s; if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name }; return s; }
+			float length;
+			lengths.TryGetValue(name, out length);
+			return playing == name && (length <= 0 || Time.now - playStart < length - 1e-6);
 		}
-		public void AddClip(AnimationClip c, string name) { this[name].length = c.length; }
-		public bool Play() { return Play(clip != null ? clip.name : playing); }
-		public bool Play(string name) { if (name == null) return false; playing = name; playStart = Time.now; return true; }
-		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fadeLength) { Play(name); }
-		public void Stop() { playing = null; }
-		public string playingClip { get { return isPlaying ? playing : null; } }
-		public bool isPlaying
-		{
-			get
-			{
-				if (playing == null) return false;
-				AnimationState s = this[playing];
-				return s.length <= 0 || s.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop || Time.now - playStart < s.length / Math.Max(1e-6f, s.speed) - 1e-6;
-			}
-		}
-		public bool IsPlaying(string name) { return playing == name && isPlaying; }
 	}
-
-	public class RuntimeAnimatorController : Object { }
 
 	public class Animator : Behaviour
 	{
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
-		public float speed = 1;
-		public RuntimeAnimatorController runtimeAnimatorController;
 		internal void CopyState() { parameters = new Dictionary<string, object>(parameters); }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
 		public void SetInteger(string name, int value) { parameters[name] = value; }
 		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0; }
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void Play(string state) { parameters["@state"] = state; }
 	}
 
-	public class GUIElement : Behaviour { }
-
-	public class GUIText : GUIElement
+	public class GUIText : Behaviour
 	{
 		public string text = "";
 		public Color color = Color.white;
 		public int fontSize;
 		public Vector2 pixelOffset;
-		public Material material = new Material(Shader.Find("GUI/Text Shader"));
 	}
 
-	public class GUITexture : GUIElement
+	public class GUITexture : Behaviour
 	{
 		public Texture texture;
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
@@ -190,40 +126,22 @@ namespace UnityEngine
 			Vector3 p = transform.position;
 			return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height).Contains(screenPosition);
 		}
-		public bool HitTest(Vector3 screenPosition, Camera camera) { return HitTest(screenPosition); }
 	}
 
 	public class TextMesh : Component
 	{
 		public string text = "";
 		public Color color = Color.white;
-		public int fontSize;
-		public float characterSize = 1;
 	}
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity, centerOfMass;
-		public float mass = 1, drag, angularDrag = 0.05f;
+		public Vector3 velocity, centerOfMass;
+		public float mass = 1, drag;
 		public bool isKinematic, useGravity = true;
 		public RigidbodyConstraints constraints;
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
-			if (isKinematic) return;
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
-			}
-		}
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
-		public void AddTorque(Vector3 torque) { }
-		public void WakeUp() { }
-		public void Sleep() { }
+		// A force over one physics step.
+		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / mass * Time.fixedDeltaTime; }
 	}
 
 	public class Collider : Component
@@ -258,9 +176,8 @@ namespace UnityEngine
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public float radius = 0.5f;
-		public override Bounds bounds { get { return Box(center, Vector3.one * radius * 2); } }
+		public override Bounds bounds { get { return Box(Vector3.zero, Vector3.one * radius * 2); } }
 	}
 
 	public class WheelCollider : Collider
@@ -271,25 +188,17 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point, normal;
-		public Collider thisCollider, otherCollider;
+		public Collider otherCollider;
 	}
 
 	public class Collision
 	{
-		public Collider collider;
 		public ContactPoint[] contacts;
-		public Vector3 relativeVelocity;
 		internal Collision(Collider other, Collider self, Vector3 point)
 		{
-			collider = other;
 			Vector3 n = (self.bounds.center - other.bounds.center).normalized;
-			contacts = new[] { new ContactPoint { point = point, normal = n, thisCollider = self, otherCollider = other } };
-			Rigidbody a = self.attachedRigidbody, b = other.attachedRigidbody;
-			relativeVelocity = (b != null ? b.velocity : Vector3.zero) - (a != null ? a.velocity : Vector3.zero);
+			contacts = new[] { new ContactPoint { point = point, normal = n, otherCollider = other } };
 		}
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 }
 
@@ -298,7 +207,5 @@ namespace UnityEngine.UI
 	public class Text : MonoBehaviour
 	{
 		public string text = "";
-		public Color color = Color.white;
-		public int fontSize = 14;
 	}
 }

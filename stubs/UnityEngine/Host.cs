@@ -30,17 +30,15 @@ namespace UnityEngine
 		{
 			Runtime.Reset(); SceneLoader.Reset(); Time.Reset(); Input.Reset(); Physics.Reset(); PlayerPrefs.Reset();
 			quitCount = 0; openedUrls.Clear(); guiDraws.Clear(); guiClick = null; logs.Clear(); errors.Clear();
-			AudioListener.volume = 1; AudioListener.pause = false; Screen.sleepTimeout = SleepTimeout.SystemSetting;
+			AudioListener.volume = 1;
 			GUI.matrix = Matrix4x4.identity;
 			Random.InitState(0);
 		}
 
 		public static string PlayerPrefsPath { get { return PlayerPrefs.Path; } set { PlayerPrefs.Path = value; } }
-		public static void SetScreen(int width, int height) { Screen.w = width; Screen.h = height; }
 
 		public static void RegisterScene(int index, string name, Action build) { SceneLoader.scenes.Add(new SceneEntry { index = index, name = name, build = build }); }
 		public static void LoadScene(int index) { SceneLoader.Load(SceneLoader.Get(index)); }
-		public static void LoadScene(string name) { SceneLoader.Load(SceneLoader.Get(name)); }
 		// Builds objects into the current scene, waking them once the builder has set their fields.
 		public static void Build(Action build) { Runtime.Deferred(build); }
 
@@ -68,34 +66,25 @@ namespace UnityEngine
 		public static void Seconds(float seconds) { Frames((int)Math.Round(seconds / 0.02f)); }
 
 		// Input for the next frame (keys, touches and clicks hold for one frame; held keys, tilt and mouse stay).
-		public static void KeyDown(string name) { Input.down.Add(name); Input.held.Add(name); }
-		public static void KeyUp(string name) { Input.up.Add(name); Input.held.Remove(name); }
-		public static void KeyDown(KeyCode key) { KeyDown(Input.Name(key)); }
-		public static void KeyUp(KeyCode key) { KeyUp(Input.Name(key)); }
+		public static void KeyDown(KeyCode key) { Input.down.Add(Input.Name(key)); }
+		public static void KeyUp(KeyCode key) { Input.up.Add(Input.Name(key)); }
 		public static void Touches(params Touch[] touches) { Input.touchList = touches; }
 		public static void Touch(Vector2 position, TouchPhase phase) { Input.touchList = new[] { new Touch { position = position, phase = phase, tapCount = 1 } }; }
 		public static void Tilt(float x) { Input.accel = new Vector3(x, 0, 0); }
-		public static void Acceleration(Vector3 value) { Input.accel = value; }
 		public static void Mouse(Vector3 position) { Input.mouse = position; }
-		public static void MouseButton(int button, bool held)
-		{
-			if (held && !Input.mouseHeld[button]) Input.mouseDown[button] = true;
-			if (!held && Input.mouseHeld[button]) Input.mouseUp[button] = true;
-			Input.mouseHeld[button] = held;
-		}
+		public static void MouseButton(int button, bool held) { Input.mouseHeld[button] = held; }
 		// A click on the OnGUI buttons at this GUI point during the next frame.
 		public static void ClickGUI(Vector2 point) { guiClick = point; }
 
 		// Sends the handler named (OnClick, OnMouseDown, a button's method) to the object's behaviours.
-		public static void Click(GameObject target, string handler) { Runtime.SendMessage(target, handler, null, false); }
 		public static void Click(string objectName, string handler)
 		{
 			GameObject g = GameObject.Find(objectName);
 			if (g == null) throw new InvalidOperationException("no active object " + objectName);
-			Click(g, handler);
+			Runtime.SendMessage(g, handler, null, false);
 		}
 
-		public static void SetClip(Animation animation, string clip, float length) { animation[clip].length = length; }
+		public static void SetClip(Animation animation, string clip, float length) { animation.lengths[clip] = length; }
 		public static string LoadedScene { get { return Application.loadedLevelName; } }
 		public static IEnumerable<GameObject> Objects { get { return Runtime.SceneObjects(); } }
 		// Finds a scene object by name, active or not.

@@ -9,27 +9,18 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal string method;
-		internal IEnumerator root;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal double waitUntil;
-		internal object waitingOn;
 		internal int lastFrame;
-		internal bool done;
 	}
 
 	internal class InvokeEntry
@@ -71,16 +62,6 @@ namespace UnityEngine
 			return SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 
-		internal static IEnumerable<Object> FindObjectsOfType(Type type)
-		{
-			foreach (GameObject g in SceneObjects())
-			{
-				if (!g.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(g)) yield return g;
-				foreach (Component c in g.components.ToList()) if (type.IsInstanceOfType(c)) yield return c;
-			}
-		}
-
 		static IEnumerable<GameObject> Subtree(GameObject go)
 		{
 			yield return go;
@@ -112,8 +93,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static bool Has(MonoBehaviour b, string name) { return FindMethod(b.GetType(), name, false) != null; }
-
 		// Calls a method by name; an exception inside it is logged and the frame goes on.
 		internal static object Call(MonoBehaviour b, string name, object arg, bool hasArg)
 		{
@@ -135,7 +114,7 @@ namespace UnityEngine
 		internal static void Message(MonoBehaviour b, string name, object arg = null, bool hasArg = false)
 		{
 			object r = Call(b, name, arg, hasArg);
-			if (r is IEnumerator) StartCoroutine(b, (IEnumerator)r, name);
+			if (r is IEnumerator) StartCoroutine(b, (IEnumerator)r);
 		}
 
 		internal static void SendMessage(GameObject go, string name, object arg, bool hasArg)
@@ -210,8 +189,6 @@ namespace UnityEngine
 		{
 			invokes.Add(new InvokeEntry { owner = b, method = method, time = Time.now + time, repeat = repeat });
 		}
-		internal static void CancelInvoke(MonoBehaviour b, string method) { invokes.RemoveAll(i => i.owner == b && (method == null || i.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour b, string method) { return invokes.Any(i => i.owner == b && i.method == method); }
 
 		static void RunInvokes()
 		{
@@ -226,56 +203,33 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine, string method)
+		internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = b, method = method, root = routine, lastFrame = frame };
-			if (routine == null) { c.done = true; return c; }
-			c.stack.Push(routine);
+			Coroutine c = new Coroutine { owner = b, routine = routine };
 			coroutines.Add(c);
 			Step(c);
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour b, Func<Coroutine, bool> which)
-		{
-			foreach (Coroutine c in coroutines.Where(c => c.owner == b && which(c)).ToList()) { c.done = true; coroutines.Remove(c); }
-		}
-
+		// Runs the routine to its next WaitForSeconds (the only thing the game yields) or to its end.
 		static void Step(Coroutine c)
 		{
 			c.lastFrame = frame;
-			c.waitingOn = null;
-			while (c.stack.Count > 0)
+			try
 			{
-				IEnumerator top = c.stack.Peek();
-				bool moved;
-				try { moved = top.MoveNext(); }
-				catch (Exception e) { Host.Error(c.owner.GetType().Name + " coroutine: " + e); moved = false; c.stack.Clear(); }
-				if (!moved) { if (c.stack.Count > 0) c.stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
-				if (y is WaitForSeconds) c.waitUntil = Time.now + ((WaitForSeconds)y).seconds;
-				else if (y is Coroutine || y is AsyncOperation) c.waitingOn = y;
-				return;
+				if (c.routine.MoveNext()) { c.waitUntil = Time.now + ((WaitForSeconds)c.routine.Current).seconds; return; }
 			}
-			c.done = true;
+			catch (Exception e) { Host.Error(c.owner.GetType().Name + " coroutine: " + e); }
 			coroutines.Remove(c);
-		}
-
-		static bool Waiting(object on)
-		{
-			if (on is Coroutine) return !((Coroutine)on).done;
-			if (on is AsyncOperation) return !((AsyncOperation)on).isDone;
-			return false;
 		}
 
 		static void RunCoroutines()
 		{
 			foreach (Coroutine c in coroutines.ToList())
 			{
-				if (c.done || !coroutines.Contains(c)) continue;
+				if (!coroutines.Contains(c)) continue;
 				if (!Live(c.owner) || !c.owner.owner.activeInHierarchy) { coroutines.Remove(c); continue; }
-				if (c.lastFrame == frame || c.waitUntil > Time.now + 1e-6 || Waiting(c.waitingOn)) continue;
+				if (c.lastFrame == frame || c.waitUntil > Time.now + 1e-6) continue;
 				Step(c);
 			}
 		}
@@ -305,7 +259,6 @@ namespace UnityEngine
 			double scaled = dt * Time.timeScale;
 			Time.deltaTimeValue = (float)scaled;
 			Time.frameTime += scaled;
-			Time.unscaled += dt;
 			if (Time.timeScale > 0)
 				while (Time.fixedTime + Time.fixedDeltaTime <= Time.frameTime + 1e-6)
 				{
@@ -352,7 +305,7 @@ namespace UnityEngine
 		{
 			GameObject g = (GameObject)Activator.CreateInstance(typeof(GameObject), true);
 			g.components.Clear();
-			g.name = source.name; g.tag = source.tag; g.layer = source.layer; g.activeSelfFlag = source.activeSelfFlag;
+			g.name = source.name; g.tag = source.tag; g.activeSelfFlag = source.activeSelfFlag;
 			map[source] = g;
 			foreach (Component c in source.components)
 			{
@@ -398,12 +351,6 @@ namespace UnityEngine
 			destroyQueue.Add(new KeyValuePair<Object, double>(obj, Time.now + t));
 		}
 
-		internal static void KeepOnLoad(Object obj)
-		{
-			GameObject g = obj is Component ? ((Component)obj).owner : obj as GameObject;
-			if (g != null) g.transform.root.gameObject.keepOnLoad = true;
-		}
-
 		internal static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
@@ -438,11 +385,11 @@ namespace UnityEngine
 			SceneLoader.EndOfFrame();
 		}
 
-		// Replaces the scene: what is there goes (but objects kept on load), the registered builder makes the new one.
+		// Replaces the scene: what is there goes, the registered builder makes the new one.
 		internal static void ReplaceScene(Action build)
 		{
 			foreach (GameObject g in scene.ToList())
-				if (!g.destroyed && g.transform.parentT == null && !g.keepOnLoad) DestroyNow(g);
+				if (!g.destroyed && g.transform.parentT == null) DestroyNow(g);
 			invokes.RemoveAll(i => !Live(i.owner));
 			coroutines.RemoveAll(c => !Live(c.owner));
 			destroyQueue.RemoveAll(d => d.Key.destroyed);

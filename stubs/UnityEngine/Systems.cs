@@ -10,8 +10,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum Space { World = 0, Self = 1 }
-	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
 	[Flags]
 	public enum RigidbodyConstraints
 	{
@@ -19,15 +17,11 @@ namespace UnityEngine
 		FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
 	}
 	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Mouse0 = 323 }
-	public enum ScaleMode { StretchToFill = 0, ScaleAndCrop = 1, ScaleToFit = 2 }
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
-
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+	public enum KeyCode { Escape = 27, Space = 32, RightArrow = 275, LeftArrow = 276 }
 
 	public static class Time
 	{
-		internal static double frameTime, fixedTime, unscaled, levelLoadTime;
+		internal static double frameTime, fixedTime, levelLoadTime;
 		internal static float deltaTimeValue;
 		internal static bool inFixed;
 		public static float fixedDeltaTime = 0.02f;
@@ -36,16 +30,12 @@ namespace UnityEngine
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : deltaTimeValue; } }
 		public static float timeSinceLevelLoad { get { return (float)(now - levelLoadTime); } }
-		public static float realtimeSinceStartup { get { return (float)unscaled; } }
-		public static int frameCount { get { return Runtime.frame; } }
-		internal static void Reset() { frameTime = fixedTime = unscaled = levelLoadTime = 0; deltaTimeValue = 0; inFixed = false; fixedDeltaTime = 0.02f; timeScale = 1; }
+		internal static void Reset() { frameTime = fixedTime = levelLoadTime = 0; deltaTimeValue = 0; inFixed = false; fixedDeltaTime = 0.02f; timeScale = 1; }
 	}
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 		public int tapCount;
 	}
@@ -53,24 +43,19 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static Touch[] touchList = new Touch[0];
-		internal static readonly HashSet<string> down = new HashSet<string>(), up = new HashSet<string>(), held = new HashSet<string>();
-		internal static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
+		internal static readonly HashSet<string> down = new HashSet<string>(), up = new HashSet<string>();
+		internal static readonly bool[] mouseHeld = new bool[3];
 		internal static Vector3 accel, mouse;
 
 		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 		public static int touchCount { get { return touchList.Length; } }
-		public static Touch GetTouch(int index) { return touchList[index]; }
 		public static Vector3 acceleration { get { return accel; } }
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetKeyDown(string name) { return down.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyUp(string name) { return up.Contains(name.ToLowerInvariant()); }
-		public static bool GetKey(string name) { return held.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(Name(key)); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(Name(key)); }
-		public static bool GetKey(KeyCode key) { return held.Contains(Name(key)); }
 		public static bool GetMouseButton(int button) { return mouseHeld[button]; }
-		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
-		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
 
 		internal static string Name(KeyCode key)
 		{
@@ -78,8 +63,6 @@ namespace UnityEngine
 			{
 				case KeyCode.LeftArrow: return "left";
 				case KeyCode.RightArrow: return "right";
-				case KeyCode.UpArrow: return "up";
-				case KeyCode.DownArrow: return "down";
 				default: return key.ToString().ToLowerInvariant();
 			}
 		}
@@ -87,17 +70,14 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			down.Clear(); up.Clear(); touchList = new Touch[0];
-			for (int i = 0; i < 3; i++) mouseDown[i] = mouseUp[i] = false;
 		}
-		internal static void Reset() { EndFrame(); held.Clear(); accel = mouse = Vector3.zero; for (int i = 0; i < 3; i++) mouseHeld[i] = false; }
+		internal static void Reset() { EndFrame(); accel = mouse = Vector3.zero; for (int i = 0; i < 3; i++) mouseHeld[i] = false; }
 	}
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		internal int level;
 		public float progress { get; internal set; }
-		public bool isDone { get; internal set; }
-		public bool allowSceneActivation = true;
 	}
 
 	internal class SceneEntry { public int index; public string name; public Action build; }
@@ -134,7 +114,6 @@ namespace UnityEngine
 					AsyncOperation a = async;
 					async = null;
 					Load(Get(a.level));
-					a.isDone = true;
 				}
 			}
 			if (pending != null) { SceneEntry s = pending; pending = null; Load(s); }
@@ -147,8 +126,6 @@ namespace UnityEngine
 	{
 		public static int loadedLevel { get { return SceneLoader.current != null ? SceneLoader.current.index : 0; } }
 		public static string loadedLevelName { get { return SceneLoader.current != null ? SceneLoader.current.name : ""; } }
-		public static bool isLoadingLevel { get { return SceneLoader.pending != null || SceneLoader.async != null; } }
-		public static int levelCount { get { return SceneLoader.scenes.Count; } }
 		public static void LoadLevel(int index) { SceneLoader.Request(SceneLoader.Get(index), index.ToString()); }
 		public static void LoadLevel(string name) { SceneLoader.Request(SceneLoader.Get(name), name); }
 		public static AsyncOperation LoadLevelAsync(int index)
@@ -158,11 +135,6 @@ namespace UnityEngine
 			if (s == null) { Host.Error("Level '" + index + "' couldn't be loaded."); return a; }
 			SceneLoader.async = a;
 			return a;
-		}
-		public static AsyncOperation LoadLevelAsync(string name)
-		{
-			SceneEntry s = SceneLoader.Get(name);
-			return LoadLevelAsync(s != null ? s.index : -1);
 		}
 		// Recorded for the host; nothing quits and no address is opened.
 		public static void Quit() { Host.quitCount++; }
@@ -198,15 +170,10 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Values()[key] = value; }
 		public static void SetFloat(string key, float value) { Values()[key] = value; }
 		public static void SetString(string key, string value) { Values()[key] = value; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { object v; return Values().TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue) { object v; return Values().TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { object v; return Values().TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
+		public static int GetInt(string key) { object v; return Values().TryGetValue(key, out v) && v is int ? (int)v : 0; }
+		public static float GetFloat(string key) { object v; return Values().TryGetValue(key, out v) && v is float ? (float)v : 0; }
+		public static string GetString(string key) { object v; return Values().TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
-		public static void DeleteKey(string key) { Values().Remove(key); }
-		public static void DeleteAll() { Values().Clear(); }
 		public static void Save()
 		{
 			if (path == null) return;
@@ -218,22 +185,15 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		internal static int w = 800, h = 480;
-		public static int width { get { return w; } }
-		public static int height { get { return h; } }
-		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static int width { get { return 800; } }
+		public static int height { get { return 480; } }
+		public static int sleepTimeout;
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Log(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Host.Error(message == null ? "Null" : message.ToString()); }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
 	public static class Physics
@@ -299,7 +259,8 @@ namespace UnityEngine
 		// Collision messages reach disabled behaviours too, as in the engine.
 		static void Send(GameObject g, string message, object arg) { if (!g.destroyed) Runtime.SendMessage(g, message, arg, true); }
 
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+		// The nearest collider box the ray enters (from outside) within maxDistance.
+		static bool Cast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit();
 			float best = maxDistance;
@@ -310,30 +271,19 @@ namespace UnityEngine
 				float d;
 				if (b.Contains(ray.origin) || !b.IntersectRay(ray, out d) || d > best) continue;
 				best = d; any = true;
-				Vector3 p = ray.GetPoint(d), n = p - b.center;
-				Vector3 e = b.extents, r = new Vector3(e.x == 0 ? 0 : n.x / e.x, e.y == 0 ? 0 : n.y / e.y, e.z == 0 ? 0 : n.z / e.z);
-				Vector3 normal = Math.Abs(r.x) >= Math.Abs(r.y) && Math.Abs(r.x) >= Math.Abs(r.z) ? new Vector3(Math.Sign(r.x), 0, 0)
-					: Math.Abs(r.y) >= Math.Abs(r.z) ? new Vector3(0, Math.Sign(r.y), 0) : new Vector3(0, 0, Math.Sign(r.z));
-				hit = new RaycastHit { point = p, normal = normal, distance = d, collider = c };
+				hit.point = ray.GetPoint(d);
 			}
 			return any;
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
-		public static bool Raycast(Ray ray) { RaycastHit h; return Raycast(ray, out h, float.PositiveInfinity); }
-		public static bool Raycast(Ray ray, float maxDistance) { RaycastHit h; return Raycast(ray, out h, maxDistance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(new Ray(origin, direction)); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(new Ray(origin, direction), maxDistance); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(new Ray(origin, direction), out hit); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) { return Raycast(new Ray(origin, direction), out hit, maxDistance); }
+		public static bool Raycast(Ray ray, out RaycastHit hit) { return Cast(ray, out hit, float.PositiveInfinity); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { RaycastHit h; return Cast(new Ray(origin, direction), out h, maxDistance); }
 	}
 
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static Color color = Color.white;
-		public static int depth;
 
-		internal static void BeginFrame() { matrix = Matrix4x4.identity; color = Color.white; Host.guiDraws.Clear(); }
+		internal static void BeginFrame() { matrix = Matrix4x4.identity; Host.guiDraws.Clear(); }
 
 		static bool Clicked(Rect r)
 		{
@@ -343,16 +293,11 @@ namespace UnityEngine
 			return p.x >= Math.Min(a.x, b.x) && p.x <= Math.Max(a.x, b.x) && p.y >= Math.Min(a.y, b.y) && p.y <= Math.Max(a.y, b.y);
 		}
 		public static bool Button(Rect position, string text) { return Clicked(position); }
-		public static bool Button(Rect position, Texture image) { return Clicked(position); }
-		public static void Label(Rect position, string text) { }
-		public static void Box(Rect position, string text) { }
-		public static void DrawTexture(Rect position, Texture image) { Host.guiDraws.Add(new GUIDraw { rect = position, texture = image, matrix = matrix }); }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image); }
+		public static void DrawTexture(Rect position, Texture image) { Host.guiDraws.Add(new GUIDraw { texture = image, matrix = matrix }); }
 	}
 
 	public struct GUIDraw
 	{
-		public Rect rect;
 		public Texture texture;
 		public Matrix4x4 matrix;
 	}
