@@ -189,6 +189,7 @@ namespace Example
 			Console.WriteLine("-- accelerator held until time is up");
 			Accelerate(300);
 			Console.WriteLine("-- time up");
+			Host.Seconds(1);
 			Console.WriteLine("Time-up menu shown: " + Host.Get("TimeUpMenu").activeInHierarchy);
 			Console.WriteLine("Points: " + Host.Get("Time").GetComponent<timer>().TotalPoints + " (" + Host.Get("YourScore").GetComponent<GUIText>().text + ")");
 			Console.WriteLine("Best score: " + PlayerPrefs.GetFloat("HighScore") + " (" + Host.Get("BestTimeUp").GetComponent<GUIText>().text + ")");

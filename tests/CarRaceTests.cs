@@ -238,6 +238,23 @@ public class CarRaceTests : EngineTest
 	}
 
 	[Fact]
+	public void PointsStopAtTimeUpAndTheRestartedCarStandsStill()
+	{
+		Go();
+		CarRace.Accelerate(150);
+		Host.Seconds(1);
+		float points = timer.points;
+		Host.Seconds(1);
+		Assert.Equal(points, timer.points);
+		Assert.Equal((int)PlayerPrefs.GetFloat("HighScore"), (int)points);
+		Touch("RestartTimeUp");
+		Until(() => Get<TextMesh>("CountDown").text == "GO", 6);
+		Host.Seconds(1);
+		Assert.Equal(new Vector3(-420.0723f, -15.92421f, -631.4049f), Car.position);
+		Assert.Equal("0kph", Get<GUIText>("SpeedDigital").text);
+	}
+
+	[Fact]
 	public void ClockAddsTenSecondsOnce()
 	{
 		Play();
@@ -331,13 +348,14 @@ public class CarRaceTests : EngineTest
 	[Fact]
 	public void SpeedLabelKeepsLastValueAbove250AndNeedleStopsAtTopSpeed()
 	{
-		Play();
+		Go();
 		Car.GetComponent<Rigidbody>().velocity = Car.forward * 100;
 		Host.Frame();
 		Assert.Equal(240, Needle(), 2);
+		string shown = Get<GUIText>("SpeedDigital").text;
 		Car.GetComponent<Rigidbody>().velocity = Car.forward * 300;
 		Host.Frame();
-		Assert.Equal("100kph", Get<GUIText>("SpeedDigital").text);
+		Assert.Equal(shown, Get<GUIText>("SpeedDigital").text);
 	}
 
 	[Fact]

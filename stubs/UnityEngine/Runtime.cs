@@ -249,7 +249,7 @@ namespace UnityEngine
 				if (Live(b) && b.enabledFlag && b.awoken && b.owner.activeInHierarchy)
 				{
 					if (!b.started) { b.started = true; Message(b, "Start"); if (!Live(b) || !b.enabledFlag || !b.owner.activeInHierarchy) continue; }
-					Message(b, message);
+					if (message != null) Message(b, message);
 				}
 		}
 
@@ -259,6 +259,7 @@ namespace UnityEngine
 			double scaled = dt * Time.timeScale;
 			Time.deltaTimeValue = (float)scaled;
 			Time.frameTime += scaled;
+			Each(null); // every script not yet started starts before any FixedUpdate or Update of the frame
 			if (Time.timeScale > 0)
 				while (Time.fixedTime + Time.fixedDeltaTime <= Time.frameTime + 1e-6)
 				{

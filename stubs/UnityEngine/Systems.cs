@@ -210,7 +210,7 @@ namespace UnityEngine
 			return all;
 		}
 
-		// Moves bodies by their wheels and velocity, then tells each pair that starts to overlap.
+		// Moves bodies by their wheels and velocity (a kinematic body has none), then tells each pair that starts to overlap.
 		internal static void Step(float dt)
 		{
 			List<WheelCollider> wheels = Runtime.scene.ToList().Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.OfType<WheelCollider>()).Where(w => w.enabled).ToList();
@@ -224,6 +224,7 @@ namespace UnityEngine
 					if ((rb.constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
 					rb.transform.position += v;
 				}
+				else rb.velocity = Vector3.zero;
 			List<Collider> all = Colliders();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			List<Tuple<Collider, Collider>> entered = new List<Tuple<Collider, Collider>>();
