@@ -34,7 +34,11 @@ public class CarRaceTests : EngineTest
 	[Fact]
 	public void Job34_CarMainMenuAndQuitDialog()
 	{
-		Menu();
+		CarRace.Register();
+		Host.LoadScene(0);
+		Host.Frame();
+		Assert.False(PlayerPrefs.HasKey("Volume"));
+		Assert.Equal(1, AudioListener.volume);
 		Transform cam = Host.Get("MenuCamera").transform;
 		Vector3 before = cam.position;
 		float radius = (before - Car.position).magnitude;
@@ -123,6 +127,8 @@ public class CarRaceTests : EngineTest
 		Host.Frames(2);
 		Assert.Equal(30, Control.wheelRL.brakeTorque);
 		Assert.Equal(30, Control.wheelRR.brakeTorque);
+		Assert.Equal(0, Control.wheelRL.motorTorque);
+		Assert.Equal(0, Control.wheelRR.motorTorque);
 		Assert.True(Until(() => Car.rigidbody.velocity == Vector3.zero, 20));
 		Host.Tilt(0.4f);
 		CarRace.Accelerate(1);
@@ -226,6 +232,10 @@ public class CarRaceTests : EngineTest
 		Assert.True(PlayerPrefs.GetFloat("HighScore") > 2);
 		Assert.Equal("Best: " + (int)PlayerPrefs.GetFloat("HighScore"), Get<GUIText>("BestScore").text);
 		Assert.Equal(timer.points.ToString("000"), Get<GUIText>("Score").text);
+		float points = timer.points;
+		Vector3 at = Car.position;
+		CarRace.Accelerate(1);
+		Assert.Equal(Flat(Car.position - at), timer.points - points, 0);
 
 		Assert.True(CarRace.Accelerate(20, () => Active("Clock1")));
 		Assert.True(Until(() => timer.timeUp, 150));
@@ -419,8 +429,14 @@ public class CarRaceTests : EngineTest
 		Host.ClickGUI(new Vector2(150, 25)); Host.Frame();
 		Assert.Equal(new Vector3(100, 0, 200), Car.position);
 		Assert.Equal(180, Car.eulerAngles.y, 2);
+		Touch("Play");
+		Until(() => !Car.rigidbody.isKinematic, 6);
+		CarRace.Accelerate(1);
+		Assert.True(timer.points > 0);
 		Host.ClickGUI(new Vector2(50, 25)); Host.Frame();
 		Assert.Null(Car.GetComponent<buttons>());
 		Assert.Equal(-420.0723f, Car.position.x, 3);
+		Host.Frame();
+		Assert.Equal(0, timer.points);
 	}
 }

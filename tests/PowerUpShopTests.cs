@@ -130,6 +130,9 @@ public class PowerUpShopTests : EngineTest
 		Assert.True(On("CharacterCollider") && !On("LightningHand") && !Control.left && !Control.right);
 		Assert.False(On("MagnetObject"));
 		Assert.Null(GameObject.Find("MagnetEffect(Clone)"));
+		PickUp(Spawner.CoinDoubler);
+		start = Time.time;
+		Assert.Equal(4, Ends(5, () => PowerUps.DoublerActive)[0] - start, 2);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -139,11 +142,16 @@ public class PowerUpShopTests : EngineTest
 		Run();
 		Collect(50);
 		Assert.True(ShaderSwitching.progressBarFull);
+		PickUp(Spawner.SpeedBoosterCoin);
 		DoubleTap();
 		float start = Time.time;
 		AssertTint(0.239215f, 0.533333f, 0.098039f, 0.235294f, "Transparent/Diffuse", Body);
 		AssertTint(0.239215f, 0.533333f, 0.098039f, 0.235294f, "Transparent/Diffuse", Deck);
 		Assert.True(On("ShieldEffect"));
+		Assert.False(On("CharacterCollider"));
+		Host.Seconds(4.1f);
+		Assert.False(PowerUps.SpeedBoosterActive);
+		AssertTint(0.239215f, 0.533333f, 0.098039f, 0.235294f, "Transparent/Diffuse", Body);
 		Assert.False(On("CharacterCollider"));
 		Assert.Equal(6, Ends(7, () => On("ShieldEffect"))[0] - start, 2);
 		AssertRestored();
@@ -223,6 +231,11 @@ public class PowerUpShopTests : EngineTest
 			Assert.False(On("Background" + u));
 		}
 		Assert.Equal(1, PlayerPrefs.GetInt("CoinsValT"));
+		Host.Get("UpgradeMenuPanel").SetActive(false);
+		Host.Click("UpgradeButton", "OnClick");
+		Host.Seconds(3.1f);
+		foreach (string u in Upgrades) Assert.Equal("Fully\nUpgraded", Label("Price" + u));
+		Assert.Empty(Host.Errors);
 	}
 
 	[Theory]

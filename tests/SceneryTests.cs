@@ -55,7 +55,8 @@ public class SceneryTests : EngineTest
 		Near(new Vector3(1, 0.5096035f, 5), Pos("cube"), 0);
 		Assert.Equal(2, cube.xPos);
 		At(2);
-		Assert.True(Pos("bike").y > 0 && Pos("bike").y == Pos("rider").z);
+		Near(23 * 0.5f, Pos("bike").y, 0.5f);
+		Assert.Equal(Pos("bike").y, Pos("rider").z);
 		Assert.True(Plays("bike", "DriveLoop1") && Plays("rider", "skate1"));
 		At(17.1f);
 		Assert.False(Host.Get("couple1").activeSelf);

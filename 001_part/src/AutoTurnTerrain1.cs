@@ -72,12 +72,12 @@ public class AutoTurnTerrain1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clears Control.right, not left, and ends the window opened by the trigger.
+	/// Clears Control.left and ends the window opened by the trigger.
 	/// </summary>
 	void CoastalTurnReset()
 	{
 		MidTurnTriggerCoastal = false;
-		Control.right = false;
+		Control.left = false;
 		Turnterrain1Active.NowTurn = false;
 	}
 }

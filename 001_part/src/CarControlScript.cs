@@ -161,8 +161,10 @@ public bool braked;
 			// If the user isn't pressing the accelerator, we are going to decelerate our car
 		if(!AcceleratorScript.acceleratorPressed){
 		
-			// With no pedal held, the rear brake torque equals decelerationSpeed, so the car
-			// coasts to a stop.
+			// With no pedal held, the rear wheels lose their motor torque and their brake torque
+			// equals decelerationSpeed, so the car coasts to a stop.
+			wheelRR.motorTorque = 0;
+			wheelRL.motorTorque = 0;
 			wheelRR.brakeTorque = decelerationSpeed;
 			wheelRL.brakeTorque = decelerationSpeed;
 		}

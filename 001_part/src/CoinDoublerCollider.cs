@@ -19,6 +19,7 @@ public class CoinDoublerCollider : MonoBehaviour {
 
 	void OnTriggerEnter(){
 		PowerUps.DoublerActive = true;
+		PowerUps.OneTimeDoubler = false;
 		Stats.PowerUpsCount++;
 		// The stored PowerUpsValL count starts from zero when the key is absent.
 		PlayerPrefs.SetInt ("PowerUpsValL",PlayerPrefs.GetInt("PowerUpsValL")+1);

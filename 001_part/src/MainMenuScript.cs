@@ -94,7 +94,7 @@ public float OrbitSpeed = 1;
 		
 		menuAd=false;
 		
-		AudioListener.volume = PlayerPrefs.GetInt("Volume");
+		AudioListener.volume = PlayerPrefs.GetInt("Volume", 1);
 	}
 	
 	public void Update () {
@@ -110,7 +110,7 @@ public float OrbitSpeed = 1;
 				Time.timeScale=0;
 			}
 			if(quitCheck==y){
-			AudioListener.volume = PlayerPrefs.GetInt("Volume");
+			AudioListener.volume = PlayerPrefs.GetInt("Volume", 1);
 			quitMenuItems.active=false;
 				MainMenuItems.active = true;
 				Time.timeScale=1;

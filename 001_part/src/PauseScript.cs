@@ -72,7 +72,7 @@ foreach (Touch t in Input.touches){
 		if (Resume.HitTest(t.position)){
 		GetComponent<GUITexture>().guiTexture.enabled = true;
 		// SoundScript only ever saves "Volume" as 0 or 1.
-		AudioListener.volume = PlayerPrefs.GetInt("Volume");
+		AudioListener.volume = PlayerPrefs.GetInt("Volume", 1);
 		PauseMenu.active = false;
 		Restart.enabled = true;
 		Menu.enabled = true;
@@ -95,7 +95,7 @@ foreach (Touch t in Input.touches){
 		}
 		if (Restart.HitTest(t.position)){
 			GetComponent<GUITexture>().guiTexture.enabled = true;
-			AudioListener.volume = PlayerPrefs.GetInt("Volume");
+			AudioListener.volume = PlayerPrefs.GetInt("Volume", 1);
 			Debug.Log ("restart");
 			// Overwritten below by a deadline measured from level load.
 			timer.startTime = 40;

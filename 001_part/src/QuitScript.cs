@@ -26,7 +26,7 @@ public virtual void Update () {
 		}
 		if(no.HitTest(t.position))
 		{
-			AudioListener.volume = PlayerPrefs.GetInt("Volume");
+			AudioListener.volume = PlayerPrefs.GetInt("Volume", 1);
 			// Closing the dialog restores the saved volume and returns to the main menu.
 			this.transform.active = false;
 			MainMenuItems.active = true;

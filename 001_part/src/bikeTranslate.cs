@@ -20,8 +20,8 @@ public class bikeTranslate : MonoBehaviour {
 	// Update is called once per frame
 	public void  LateUpdate () {
 			
-			// Started every frame; each run moves one frame's step, and runs started before once
-			// is set wait 1.5 s first.
+			// Started every frame; each run moves one frame's step. Runs started before once is set
+			// wait 1.5 s, set it and move nothing, so the bike moves once a frame.
 			StartCoroutine (translate ());
 			if(!onceAnim){
 				StartCoroutine (wheelie ());
@@ -37,6 +37,7 @@ public class bikeTranslate : MonoBehaviour {
 			if(!once){
 				yield return new WaitForSeconds (1.5f);
 				once = true;
+				yield break;
 			}
 		
 		character.animation.CrossFade ("skate1");

@@ -79,8 +79,7 @@ public class randomObsTerrain3 : MonoBehaviour
 		}
 		else {
 			selectedPosX = -8.691772f;
-			// This activates the prefab entry in the array, not the spawned copy.
-			obstacles[5].active = true;
+			obs.active = true;
 		}
 
 		obs.transform.localPosition = new Vector3(selectedPosX ,obs.transform.localPosition.y,obs.transform.localPosition.z );

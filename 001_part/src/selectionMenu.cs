@@ -46,19 +46,20 @@ public class selectionMenu : MonoBehaviour {
 	
 	public virtual void LateUpdate () {
 		transform.Translate( ( Vector3.forward ) * (Time.deltaTime * ( 30 )) );
-		
-	}
-	
-	public virtual void FixedUpdate () {
 
-
-		// Escape starts an async load of scene 0 and shows the loading screen.
+		// Escape, read every frame, starts an async load of scene 0 and shows the loading screen.
 		if (Input.GetKeyUp(KeyCode.Escape)) {
 
 				Loading = Application.LoadLevelAsync(0); //This is the first level in build settings
 
 			LoadingScreen.active = true;
 		}
+		
+	}
+	
+	public virtual void FixedUpdate () {
+
+
 
 
 		if(Loading != null) // for level load

@@ -43,6 +43,7 @@ public class timer : MonoBehaviour {
 		check=true;
 		timeAd = false;
 		test=0;
+		points=0;
         // Saved as a float and truncated to whole points for display.
         highScore = (int)PlayerPrefs.GetFloat("HighScore");
         
@@ -65,10 +66,9 @@ if (check == true)
     GetComponent<GUIText>().guiText.color = Color.yellow;
 	textTime = string.Format ("{0:00}:{1:00}", minutes,seconds);
 	
-	// Points build up only while unpaused, once per OnGUI call, which can run several times per
-	// frame.
-	if(Time.timeScale == 1)
-	points += CarControlScript.current_Speed/100;
+	// Points build up only while unpaused, once a frame on the repaint event, by the metres driven.
+	if(Time.timeScale == 1 && Event.current.type == EventType.Repaint)
+	points += CarControlScript.current_Speed * Time.deltaTime;
 	TotalPoints = string.Format ("{0:000}",points);
 
      // Labels freeze at their last values once time runs out or stopTimer is set.

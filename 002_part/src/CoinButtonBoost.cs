@@ -39,7 +39,7 @@ public class CoinButtonBoost : MonoBehaviour {
 		
 		ProgressBarBoost = GameObject.Find("Progress BarBoost").GetComponent<UISlider>();
 		BoostPrice = GameObject.Find("PriceBoost").GetComponent<UILabel>();
-		BackgroundBoost = GameObject.Find("BackgroundBoost");
+		if (BackgroundBoost == null) BackgroundBoost = GameObject.Find("BackgroundBoost");
 		// SetValues hides this background once the level reaches 5. It is shown again here so that
 		// switching to a less upgraded outfit brings it back.
 		BackgroundBoost.SetActive(true);

@@ -38,7 +38,7 @@ public class CoinButtonCoinBar : MonoBehaviour {
 		
 		ProgressBarCoinBar = GameObject.Find("Progress BarCoinBar").GetComponent<UISlider>();
 		DoublerPrice = GameObject.Find("PriceCoinBar").GetComponent<UILabel>();
-		BackgroundDoubler = GameObject.Find("BackgroundCoinBar");
+		if (BackgroundDoubler == null) BackgroundDoubler = GameObject.Find("BackgroundCoinBar");
 		// The background is shown again on each enable because SetValues hides it at level 5.
 		BackgroundDoubler.SetActive(true);
 		DoublerDuration = GameObject.Find("CoinBarDuration").GetComponent<UILabel>();

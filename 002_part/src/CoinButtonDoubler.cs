@@ -38,7 +38,7 @@ public class CoinButtonDoubler : MonoBehaviour {
 		
 		ProgressBarDoubler = GameObject.Find("Progress BarCoinDoubler").GetComponent<UISlider>();
 		DoublerPrice = GameObject.Find("PriceDoubler").GetComponent<UILabel>();
-		BackgroundDoubler = GameObject.Find("BackgroundDoubler");
+		if (BackgroundDoubler == null) BackgroundDoubler = GameObject.Find("BackgroundDoubler");
 		// The background is shown again because SetValues turns it off once the level reaches 5.
 		BackgroundDoubler.SetActive(true);
 		DoublerDuration = GameObject.Find("DoublerDuration").GetComponent<UILabel>();

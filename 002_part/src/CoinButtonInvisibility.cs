@@ -35,7 +35,7 @@ public class CoinButtonInvisibility : MonoBehaviour {
 
 		ProgressBarInvisibility = GameObject.Find("Progress BarInvisibility").GetComponent<UISlider>();
 		InvisibilityPrice = GameObject.Find("PriceInvisibility").GetComponent<UILabel>();
-		BackgroundInvisibility = GameObject.Find("BackgroundInvisibility");
+		if (BackgroundInvisibility == null) BackgroundInvisibility = GameObject.Find("BackgroundInvisibility");
 		// The background is made visible again on enable. SetValues hides it at level 5, and the
 		// other outfit may be at a lower level.
 		BackgroundInvisibility.SetActive(true);

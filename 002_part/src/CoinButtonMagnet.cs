@@ -37,7 +37,7 @@ public class CoinButtonMagnet : MonoBehaviour {
 		
 		ProgressBarMagnet = GameObject.Find("Progress BarMagnet").GetComponent<UISlider>();
 		MagnetPrice = GameObject.Find("PriceMagnet").GetComponent<UILabel>();
-		BackgroundMagnet = GameObject.Find("BackgroundMagnet");
+		if (BackgroundMagnet == null) BackgroundMagnet = GameObject.Find("BackgroundMagnet");
 		// The background is shown again each time, because SetValues hides it once the level
 		// reaches 5.
 		BackgroundMagnet.SetActive(true);

@@ -51,6 +51,7 @@ public class PowerUps : MonoBehaviour
     public virtual void Start()
     {
         OneTimeDoubler = false;
+        DoublerActive = false;
         SpeedBoosterActive = false;
         MagnetActive = false;
         OneTimeMagnetActive = false;
@@ -95,9 +96,10 @@ public class PowerUps : MonoBehaviour
             OneTimeMagnetActive = true;
         }
 
-        if (DoublerActive)
+        if ((DoublerActive) && (OneTimeDoubler == false))
         {
-            // Same seconds per upgrade count as the magnet.
+            // Same seconds per upgrade count as the magnet; OneTimeDoubler schedules the end once
+            // per pickup.
             if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) == 0)
                 DoublerEffectTime = 4;
             if (PlayerPrefs.GetInt("DoublerClickCount" + nextSelection.count) == 1)
@@ -147,7 +149,8 @@ public class PowerUps : MonoBehaviour
     public virtual void DeactivateSpeedBooster()
     {
         SpeedBoosterActive = false;
-        collide.active = true;
+        // While invisibility runs, its end turns the collider back on.
+        collide.active = !ShaderSwitching.OneTimeShield;
         Control.left = false;
         Control.right = false;
         LightningHand.active = false;

@@ -117,6 +117,7 @@ public class ShaderSwitching : MonoBehaviour
             color8.a = num8;
             skateboard_Deck.transform.renderer.material.color = color8;
             shieldEffect.active = true;
+            OneTimeShield = true;
             // More upgrade clicks give a longer effect, two seconds per step: 0 gives 6 s, 4 gives
             // 14 s, and 5 or more caps at 16 s. A negative count leaves the previous value.
             if (PlayerPrefs.GetInt("InvisibilityClickCount" + nextSelection.count) == 0)
@@ -275,16 +276,20 @@ public class ShaderSwitching : MonoBehaviour
         skateboard_Deck.transform.renderer.material.color = color8;
         // Only the invisibility restore hides the shield; the boost restore leaves it unchanged.
         shieldEffect.active = false;
+        OneTimeShield = false;
         collide.active = true;
     }
 
     /// <summary>
-    /// Restore after a speed boost; it mirrors NormalShader but does not touch the shield effect.
+    /// Restore after a speed boost; it mirrors NormalShader but does not touch the shield effect,
+    /// and leaves the invisibility look and the collider to NormalShader while the shield is on.
     /// </summary>
     public virtual void NormalShader1()
     {
         // This clears progressBarFull, so a boost ending also empties a charged invisibility bar.
         progressBarFull = false;
+        if (OneTimeShield)
+            return;
         transform.renderer.material.shader = Shader.Find("Mobile/Vertex Colored");
         float num;
         Color color;

@@ -170,7 +170,8 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Values()[key] = value; }
 		public static void SetFloat(string key, float value) { Values()[key] = value; }
 		public static void SetString(string key, string value) { Values()[key] = value; }
-		public static int GetInt(string key) { object v; return Values().TryGetValue(key, out v) && v is int ? (int)v : 0; }
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) { object v; return Values().TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
 		public static float GetFloat(string key) { object v; return Values().TryGetValue(key, out v) && v is float ? (float)v : 0; }
 		public static string GetString(string key) { object v; return Values().TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
@@ -308,6 +309,15 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Cast(ray, out hit, float.PositiveInfinity); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { RaycastHit h; return Cast(new Ray(origin, direction), out h, maxDistance); }
 	}
+
+	// OnGUI runs once a frame here, as the repaint event.
+	public sealed class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type { get { return EventType.Repaint; } }
+	}
+
+	public enum EventType { Repaint = 7 }
 
 	public static class GUI
 	{
