@@ -60,8 +60,6 @@ public class selectionMenu : MonoBehaviour {
 	public virtual void FixedUpdate () {
 
 
-
-
 		if(Loading != null) // for level load
 			LoadingBarFG.transform.localScale = new Vector2(Loading.progress * 0.2408212f, 0.2408212f);
 
