@@ -25,27 +25,27 @@ public class Female1Animations : MonoBehaviour
     {
         this.animation.CrossFade("FEyechange");
         // Each Invoke delay sets how long the current clip plays before the next crossfade.
-        this.Invoke("anim2", (float)3);
+        this.Invoke("anim2", 3);
     }
     public virtual void anim2()
     {
         this.animation.CrossFade("Fidle");
-        this.Invoke("anim3", (float)1);
+        this.Invoke("anim3", 1);
     }
     public virtual void anim3()
     {
         this.animation.CrossFade("Fangry");
-        this.Invoke("anim4", (float)3);
+        this.Invoke("anim4", 3);
     }
     public virtual void anim4()
     {
         this.animation.CrossFade("Fhairchange");
-        this.Invoke("anim5", (float)3);
+        this.Invoke("anim5", 3);
     }
     public virtual void anim5()
     {
         this.animation.CrossFade("FEyechange");
-        this.Invoke("anim6", (float)2);
+        this.Invoke("anim6", 2);
     }
     public virtual void anim6()
     {
@@ -55,7 +55,7 @@ public class Female1Animations : MonoBehaviour
     public virtual void anim7()
     {
         this.animation.CrossFade("Fafraid");
-        this.Invoke("anim8", (float)4);
+        this.Invoke("anim8", 4);
     }
     public virtual void anim8()
     {

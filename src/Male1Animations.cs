@@ -19,22 +19,22 @@ public class Male1Animations : MonoBehaviour
     {
         this.animation.CrossFade("Midle");
         // Each Invoke delay sets how long the clip shows before the next crossfade.
-        this.Invoke("anim2", (float)1);
+        this.Invoke("anim2", 1);
     }
     public virtual void anim2()
     {
         this.animation.CrossFade("Msurprise");
-        this.Invoke("anim3", (float)3);
+        this.Invoke("anim3", 3);
     }
     public virtual void anim3()
     {
         this.animation.CrossFade("MEyechange");
-        this.Invoke("anim4", (float)3);
+        this.Invoke("anim4", 3);
     }
     public virtual void anim4()
     {
         this.animation.CrossFade("Mhairchange");
-        this.Invoke("anim5", (float)3);
+        this.Invoke("anim5", 3);
     }
     public virtual void anim5()
     {
@@ -44,12 +44,12 @@ public class Male1Animations : MonoBehaviour
     public virtual void anim6()
     {
         this.animation.CrossFade("Midle");
-        this.Invoke("anim7", (float)1);
+        this.Invoke("anim7", 1);
     }
     public virtual void anim7()
     {
         this.animation.CrossFade("Mhappy");
-        this.Invoke("anim8", (float)3);
+        this.Invoke("anim8", 3);
     }
     /// <summary>
     /// Repeats Mhappy, so happy holds for 6 seconds in total before the loop restarts.
@@ -57,7 +57,7 @@ public class Male1Animations : MonoBehaviour
     public virtual void anim8()
     {
         this.animation.CrossFade("Mhappy");
-        this.Invoke("anim1", (float)3);
+        this.Invoke("anim1", 3);
     }
     public virtual void Main()
     {

@@ -14,9 +14,9 @@ public class MenuClick : MonoBehaviour
     public virtual void OnClick()
     {
         // Restores volume from the saved int; a missing key reads as 0, which mutes all audio.
-        AudioListener.volume = (float)PlayerPrefs.GetInt("Volume");
+        AudioListener.volume = PlayerPrefs.GetInt("Volume");
         // Loads the scene at build index 0 in the background.
-        Application.LoadLevelAsync((int)0);
+        Application.LoadLevelAsync(0);
     }
     public virtual void OnEnable()
     {

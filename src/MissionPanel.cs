@@ -31,15 +31,15 @@ public class MissionPanel : MonoBehaviour
             // keeps its previous width.
             if (this.foregroundProgbar.transform.localScale.x == 0.3f)
             {
-                this.foregroundProgbarM.transform.localScale = new Vector3(158.33f, (float)59, (float)1);
+                this.foregroundProgbarM.transform.localScale = new Vector3(158.33f, 59, 1);
             }
             if (this.foregroundProgbar.transform.localScale.x == 0.6f)
             {
-                this.foregroundProgbarM.transform.localScale = new Vector3(316.66f, (float)59, (float)1);
+                this.foregroundProgbarM.transform.localScale = new Vector3(316.66f, 59, 1);
             }
-            if (this.foregroundProgbar.transform.localScale.x == (float)1)
+            if (this.foregroundProgbar.transform.localScale.x == 1)
             {
-                this.foregroundProgbarM.transform.localScale = new Vector3(475f, (float)59, (float)1);
+                this.foregroundProgbarM.transform.localScale = new Vector3(475f, 59, 1);
             }
         }
     }

@@ -61,15 +61,15 @@ public class MissionSet1 : MonoBehaviour
             // exact values, and a count of 0 leaves the scene scale.
             if (PlayerPrefs.GetInt("Mission1ObsCount") == 1)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.3f, (float)1, (float)1);
+                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.3f, 1, 1);
             }
             if (PlayerPrefs.GetInt("Mission1ObsCount") == 2)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.6f, (float)1, (float)1);
+                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.6f, 1, 1);
             }
             if (PlayerPrefs.GetInt("Mission1ObsCount") == 3)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3((float)1, (float)1, (float)1);
+                this.ProgbarMissionSet1.transform.localScale = new Vector3(1, 1, 1);
             }
         }
         else

@@ -52,15 +52,15 @@ public class MissionSet2 : MonoBehaviour
             // apply.
             if (PlayerPrefs.GetInt("Mission2ObsCount") == 1)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.3f, (float)1, (float)1);
+                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.3f, 1, 1);
             }
             if (PlayerPrefs.GetInt("Mission2ObsCount") == 2)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.6f, (float)1, (float)1);
+                this.ProgbarMissionSet1.transform.localScale = new Vector3(0.6f, 1, 1);
             }
             if (PlayerPrefs.GetInt("Mission2ObsCount") == 3)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3((float)1, (float)1, (float)1);
+                this.ProgbarMissionSet1.transform.localScale = new Vector3(1, 1, 1);
             }
         }
     }

@@ -24,11 +24,11 @@ public class Raycast : MonoBehaviour
     public virtual void Update()
     {
         // Cooldowns only tick down while positive and may finish slightly below zero.
-        if (!(this.cooldown <= (int)0))
+        if (!(this.cooldown <= 0))
         {
             this.cooldown -= Time.deltaTime;
         }
-        if (!(this.changeCooldown <= (int)0))
+        if (!(this.changeCooldown <= 0))
         {
             this.changeCooldown -= Time.deltaTime;
         }
@@ -38,7 +38,7 @@ public class Raycast : MonoBehaviour
         {
             this.moveThis.transform.position = this.hit.point;
             // Holding the button spawns at most one object every 0.1 seconds.
-            if (Input.GetMouseButton((int)0) && !(this.cooldown > (int)0))
+            if (Input.GetMouseButton(0) && !(this.cooldown > 0))
             {
                 UnityEngine.Object.Instantiate(this.createThis[this.selected], this.moveThis.transform.position, this.moveThis.transform.rotation);
                 this.cooldown = 0.1f;
@@ -46,32 +46,32 @@ public class Raycast : MonoBehaviour
         }
         // Space, right and left share changeCooldown, so only the first key handled in a frame
         // takes effect.
-        if (Input.GetKeyDown("space") && !(this.changeCooldown > (int)0))
+        if (Input.GetKeyDown("space") && !(this.changeCooldown > 0))
         {
             this.selected++;
             // Wraps to index 0 after the last prefab.
             if (this.selected > this.createThis.Length - 1)
             {
-                this.selected = (int)0;
+                this.selected = 0;
             }
             this.writeThis.text = this.selected.ToString();
             this.changeCooldown = 0.1f;
         }
-        if (Input.GetKeyDown(KeyCode.RightArrow) && !(this.changeCooldown > (int)0))
+        if (Input.GetKeyDown(KeyCode.RightArrow) && !(this.changeCooldown > 0))
         {
             this.selected++;
             if (this.selected > this.createThis.Length - 1)
             {
-                this.selected = (int)0;
+                this.selected = 0;
             }
             this.writeThis.text = this.selected.ToString();
             this.changeCooldown = 0.1f;
         }
-        if (Input.GetKeyDown(KeyCode.LeftArrow) && !(this.changeCooldown > (int)0))
+        if (Input.GetKeyDown(KeyCode.LeftArrow) && !(this.changeCooldown > 0))
         {
             this.selected--;
             // Wraps to the last prefab below index 0.
-            if (this.selected < (int)0)
+            if (this.selected < 0)
             {
                 this.selected = this.createThis.Length - 1;
             }

@@ -135,7 +135,7 @@ public class ShaderSwitching : MonoBehaviour
 
             // NormalShader later switches the shield off and the collider back on, so this delay
             // is the length of invisibility.
-            Invoke("NormalShader", (int) InvisibilityEffectTime);
+            Invoke("NormalShader", InvisibilityEffectTime);
             // Disabling the collider is what lets the player pass through obstacles while
             // invisible.
             collide.active = false;
@@ -212,7 +212,7 @@ public class ShaderSwitching : MonoBehaviour
 
             // BoostEffectTime is written to the shared PowerUps field here, so other code reading
             // it sees the upgraded duration.
-            Invoke("NormalShader1", (float) PowerUps.BoostEffectTime);
+            Invoke("NormalShader1", PowerUps.BoostEffectTime);
             OneTimeBooster = true;
         }
     }

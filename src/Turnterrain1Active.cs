@@ -27,8 +27,8 @@ public class Turnterrain1Active : MonoBehaviour
         NowTurn = false;
         // The two plane moves are staggered, 5 s and then 14 s, so the copy is placed after the
         // first plane has moved.
-        Invoke("delayterrain2plane", (int) 5);
-        Invoke("delayterrain2planeCopy", (int) 14);
+        Invoke("delayterrain2plane", 5);
+        Invoke("delayterrain2planeCopy", 14);
     }
 
     /// <summary>
@@ -37,39 +37,39 @@ public class Turnterrain1Active : MonoBehaviour
     /// </summary>
     public virtual void Cactus1()
     {
-        cactus1.transform.position = new Vector3((float) DesertFitCube.transform.position.x + 427.11f, (float) transform.position.y, (float) DesertFitCube.transform.position.z + 2.4445f);
-        Invoke("Rocks1", (int) 2);
+        cactus1.transform.position = new Vector3(DesertFitCube.transform.position.x + 427.11f, transform.position.y, DesertFitCube.transform.position.z + 2.4445f);
+        Invoke("Rocks1", 2);
     }
 
     public virtual void Rocks1()
     {
         rocks1.transform.position = DesertFitCube.transform.position;
-        Invoke("Remaining1", (int) 2);
+        Invoke("Remaining1", 2);
     }
 
     public virtual void Remaining1()
     {
         remaining1.transform.position = DesertFitCube.transform.position;
-        Invoke("Cactus2", (int) 2);
+        Invoke("Cactus2", 2);
     }
 
     public virtual void Cactus2()
     {
         // The second set sits 300 units further along x with a small z offset from the first, so
         // it is placed after the first set.
-        cactus2.transform.position = new Vector3((float) cactus1.transform.position.x + 300, (float) cactus1.transform.position.y, (float) cactus1.transform.position.z + 2.196f);
-        Invoke("Rocks2", (int) 2);
+        cactus2.transform.position = new Vector3(cactus1.transform.position.x + 300, cactus1.transform.position.y, cactus1.transform.position.z + 2.196f);
+        Invoke("Rocks2", 2);
     }
 
     public virtual void Rocks2()
     {
-        rocks2.transform.position = new Vector3((float) rocks1.transform.position.x + 300, (float) rocks1.transform.position.y, (float) rocks1.transform.position.z + 2.196f);
-        Invoke("Remaining2", (int) 2);
+        rocks2.transform.position = new Vector3(rocks1.transform.position.x + 300, rocks1.transform.position.y, rocks1.transform.position.z + 2.196f);
+        Invoke("Remaining2", 2);
     }
 
     public virtual void Remaining2()
     {
-        remaining2.transform.position = new Vector3((float) remaining1.transform.position.x + 300, (float) remaining1.transform.position.y, (float) remaining1.transform.position.z + 2.196f);
+        remaining2.transform.position = new Vector3(remaining1.transform.position.x + 300, remaining1.transform.position.y, remaining1.transform.position.z + 2.196f);
     }
 
     public virtual void Update()
@@ -92,7 +92,7 @@ public class Turnterrain1Active : MonoBehaviour
     public virtual void delayterrain2planeCopy()
     {
         // The copy sits 299.792 units along x from the first plane with a z offset of 2.196.
-        terrain2planeCopy.transform.position = new Vector3((float) terrain2plane.transform.position.x + 299.792f, (float) terrain2plane.transform.position.y, (float) terrain2plane.transform.position.z + 2.196f);
+        terrain2planeCopy.transform.position = new Vector3(terrain2plane.transform.position.x + 299.792f, terrain2plane.transform.position.y, terrain2plane.transform.position.z + 2.196f);
     }
 
 }

@@ -45,15 +45,15 @@ public class moveThisAdvanced : MonoBehaviour
         // Speeds smaller than speedTreshold snap to zero before force is added, so drift dies out.
         if (!(Mathf.Abs(this.translationSpeedX) >= this.speedTreshold))
         {
-            this.translationSpeedX = (float)0;
+            this.translationSpeedX = 0;
         }
         if (!(Mathf.Abs(this.translationSpeedY) >= this.speedTreshold))
         {
-            this.translationSpeedY = (float)0;
+            this.translationSpeedY = 0;
         }
         if (!(Mathf.Abs(this.translationSpeedZ) >= this.speedTreshold))
         {
-            this.translationSpeedZ = (float)0;
+            this.translationSpeedZ = 0;
         }
         // Forces work as accelerations, adding force × deltaTime to the speed.
         this.translationSpeedX = this.translationSpeedX + Time.deltaTime * this.forceX;
@@ -73,7 +73,7 @@ public class moveThisAdvanced : MonoBehaviour
         // Gravity builds its own fall speed, -10 units/s² by default, and applies it in world
         // space, so rotation never tilts the fall.
         this.gravityAdd = this.gravityAdd + this.gravity * Time.deltaTime;
-        this.transform.Translate(new Vector3((float)0, this.gravityAdd, (float)0) * Time.deltaTime, Space.World);
+        this.transform.Translate(new Vector3(0, this.gravityAdd, 0) * Time.deltaTime, Space.World);
     }
     public virtual void Main()
     {

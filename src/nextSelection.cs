@@ -41,7 +41,7 @@ public class nextSelection : MonoBehaviour {
 
 	
 	public virtual void Start () {
-		femaleCivilian.transform.renderer.material.mainTexture=clothes1 as Texture;
+		femaleCivilian.transform.renderer.material.mainTexture=clothes1;
 		count=1;
 		Invoke("Admob",2);
 	}
@@ -73,10 +73,10 @@ public class nextSelection : MonoBehaviour {
 			
 		if(count == 1)
 		//This is character First, coordinates Cloth1
-		femaleCivilian.transform.renderer.material.mainTexture=clothes1 as Texture;
+		femaleCivilian.transform.renderer.material.mainTexture=clothes1;
 		if(count == 2)
 		{
-			femaleCivilian.transform.renderer.material.mainTexture=clothes2 as Texture;
+			femaleCivilian.transform.renderer.material.mainTexture=clothes2;
 				if (PlayerPrefs.GetString("ClothesBuy2")=="Bought") {
 						lock2.active=false;
 
@@ -86,7 +86,7 @@ public class nextSelection : MonoBehaviour {
 			//This is character 2, coordinates Cloth2
 		if(count == 3)
 		{
-			femaleCivilian.transform.renderer.material.mainTexture=clothes3 as Texture;
+			femaleCivilian.transform.renderer.material.mainTexture=clothes3;
 							if (PlayerPrefs.GetString("ClothesBuy3")=="Bought") {
 						   lock3.active=false;
 						
@@ -97,7 +97,7 @@ public class nextSelection : MonoBehaviour {
 			//This is character 3, coordinates Cloth3
 			if(count == 4)
 		{
-			femaleCivilian.transform.renderer.material.mainTexture=clothes4 as Texture;
+			femaleCivilian.transform.renderer.material.mainTexture=clothes4;
 						if (PlayerPrefs.GetString("ClothesBuy4")=="Bought") {
 						   lock4.active=false;
 						
@@ -107,7 +107,7 @@ public class nextSelection : MonoBehaviour {
 			//This is character 4, coordinates Cloth4
 			if(count == 5)
 		{
-			femaleCivilian.transform.renderer.material.mainTexture=clothes5 as Texture;
+			femaleCivilian.transform.renderer.material.mainTexture=clothes5;
 					if (PlayerPrefs.GetString("ClothesBuy5")=="Bought") {
 						   lock5.active=false;
 					

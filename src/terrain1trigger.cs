@@ -12,7 +12,7 @@ public class terrain1trigger : MonoBehaviour
     /// Shared by all instances; each instance's Start resets it to zero.
     /// </summary>
     [System.NonSerialized]
-    public static int terrain1count = (int)0;
+    public static int terrain1count = 0;
     public GameObject turnActive;
     public bool oneTime;
     [System.NonSerialized]
@@ -22,8 +22,8 @@ public class terrain1trigger : MonoBehaviour
     {
         this.oneTime = false;
         terrain1trigger.turnActivated = false;
-        terrain1trigger.terrain1count = (int)0;
-        this.Invoke("DeactiveTurn", (float)3);
+        terrain1trigger.terrain1count = 0;
+        this.Invoke("DeactiveTurn", 3);
     }
     public virtual void SpeedUp()
     {
@@ -32,11 +32,11 @@ public class terrain1trigger : MonoBehaviour
     {
         // Once the count reaches 2, this runs every frame: turnActive is set on again and another
         // SpeedUp is queued 5 seconds out.
-        if (terrain1trigger.terrain1count >= (int)2)
+        if (terrain1trigger.terrain1count >= 2)
         {
             this.turnActive.active = true;
             terrain1trigger.turnActivated = true;
-            this.Invoke("SpeedUp", (float)5);
+            this.Invoke("SpeedUp", 5);
         }
     }
     public virtual void OnTriggerEnter()
@@ -47,7 +47,7 @@ public class terrain1trigger : MonoBehaviour
             terrain1trigger.terrain1count++;
             this.oneTime = true;
         }
-        this.Invoke("check", (float)1);
+        this.Invoke("check", 1);
     }
     public virtual void check()
     {

@@ -8,7 +8,7 @@ public class terrain2Trigger : MonoBehaviour
     /// Shared by all instances and reset to zero by every instance's Start.
     /// </summary>
     [System.NonSerialized]
-    public static int terrain2count = (int)0;
+    public static int terrain2count = 0;
     public GameObject turnActive;
     public bool oneTime;
     [System.NonSerialized]
@@ -17,14 +17,14 @@ public class terrain2Trigger : MonoBehaviour
     {
         this.oneTime = false;
         terrain2Trigger.turnActivated = false;
-        terrain2Trigger.terrain2count = (int)0;
-        this.Invoke("DeactiveTurn", (float)2);
+        terrain2Trigger.terrain2count = 0;
+        this.Invoke("DeactiveTurn", 2);
     }
     public virtual void Update()
     {
         // A single counted entry on any instance is enough; from then on turnActive is set active
         // every frame.
-        if (terrain2Trigger.terrain2count >= (int)1)
+        if (terrain2Trigger.terrain2count >= 1)
         {
             this.turnActive.active = true;
         }
@@ -37,7 +37,7 @@ public class terrain2Trigger : MonoBehaviour
             terrain2Trigger.terrain2count++;
             this.oneTime = true;
         }
-        this.Invoke("check", (float)1);
+        this.Invoke("check", 1);
     }
     public virtual void check()
     {
