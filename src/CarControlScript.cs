@@ -51,9 +51,8 @@ public bool braked;
 	public AudioSource Crash;
 	public void Start () {
 	// A lowered center of mass makes the car less likely to roll over.
-	float h = -0.05f;
 		Vector3 centerOfMass = transform.rigidbody.centerOfMass;
-		centerOfMass.y = h;
+		centerOfMass.y = -0.05f;
 		transform.rigidbody.centerOfMass = centerOfMass;
 		defaultTorque= 30;
 		defaultTopSpeed=40;
@@ -119,10 +118,9 @@ public bool braked;
 	
 	
 	public void Update () {
-		bool checkk = true;
 	// The idle sound starts only once, after the countdown makes the car non-kinematic while time
 	// runs.
-	if(transform.rigidbody.isKinematic==false && test==checkk){
+	if(transform.rigidbody.isKinematic==false && test){
 
 		if(Time.timeScale ==1){
 			EngineIdle.Play();

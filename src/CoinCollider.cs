@@ -21,18 +21,7 @@ public class CoinCollider : MonoBehaviour
 		character = GameObject.Find("Bip01");
 		// The tint is chosen only at spawn, so coins spawned before the doubler keep their colour.
 		if(PowerUps.DoublerActive) {
-		Color tempColor = CoinSpriteRenderer .color ;
-		tempColor .r = 1;
-		CoinSpriteRenderer .color = tempColor ;
-		tempColor  = CoinSpriteRenderer .color ;
-		tempColor .g = 0.3607843f;
-		CoinSpriteRenderer .color = tempColor ;
-		tempColor  = CoinSpriteRenderer .color ;
-		tempColor .b = 0.9254901f;
-		CoinSpriteRenderer .color = tempColor ;
-		tempColor  = CoinSpriteRenderer .color ;
-		tempColor .a = 1;
-		CoinSpriteRenderer .color = tempColor ;
+		CoinSpriteRenderer.color = new Color(1, 0.3607843f, 0.9254901f, 1);
 		}
 	}
 
@@ -57,7 +46,6 @@ public class CoinCollider : MonoBehaviour
 
 	public virtual void OnTriggerEnter ( Collider other )
 	{
-		bool temp = true;
 		// Only the collider named "Bip01" collects coins.
 		if(other.name == "Bip01") {
 		// Pitch climbs 0.02 per coin; ten coins raise it by 0.2.
@@ -66,7 +54,7 @@ public class CoinCollider : MonoBehaviour
 		translateCoins = true;
 		// With the doubler, the run count and both saved totals gain 2, otherwise 1. The bonus
 		// score gains 10 either way.
-		if(PowerUps.DoublerActive == temp) {
+		if(PowerUps.DoublerActive) {
 		CoinsCollected = CoinsCollected + 2;
 		PlayerPrefs.SetInt("CoinsValL" , PlayerPrefs.GetInt("CoinsValL") + 2);
 		PlayerPrefs.SetInt("CoinsValT" , PlayerPrefs.GetInt("CoinsValT") + 2);

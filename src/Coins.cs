@@ -69,9 +69,8 @@ public class Coins : MonoBehaviour
 			pos = new Vector3(transform.position.x+100,ad.transform.position.y, transform.position.z);
 			rot = Quaternion.EulerAngles (0, 0, 0);
 			coinPack=Instantiate(ad, pos, rot) as Transform;
-			int packAngle = 270;
 			// On the +X leg the pack is turned to yaw 270 so its rows run along the new road.
-			coinPack.transform.eulerAngles = new Vector3(0,packAngle,0);
+			coinPack.transform.eulerAngles = new Vector3(0,270,0);
 		}
 	}
 	/// <summary>

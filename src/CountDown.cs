@@ -58,14 +58,13 @@ public Transform MainMenuItems;
 	/// </summary>
 	public void MyStart() {
 		
-		bool check3 =true;
-		if(MainMenuScript.playClicked==check3){
+		if(MainMenuScript.playClicked){
 			lastUpdated += Time.deltaTime;
 			
 			// The car is kinematic for the first 2 s, which holds it still. The range between 2
 			// and 3 s excludes exactly 2, so that frame shows no change.
 			if(lastUpdated >=0 && lastUpdated< 2) {
-				if(check==check3){
+				if(check){
 					EngineStart.Play();
 					check=false;
 				}
@@ -101,11 +100,10 @@ public Transform MainMenuItems;
 	}
 	
 	public void Update () {
-	bool check2 =true;
 	MyStart();	
 		
 		// Time-up menu touches: Main Menu reloads scene 0, and Restart resets the run in place.
-		if(timeUpMenu.active==check2){
+		if(timeUpMenu.active){
 		foreach(Touch a in Input.touches){
 
 			if(MenuTimeUp.HitTest(a.position))
@@ -146,18 +144,7 @@ public Transform MainMenuItems;
 				MainMenuScript.playClicked=true;
 	 			car.rigidbody.isKinematic =true;
 	 			// Returns the car to the fixed start pose with a yaw of 90 degrees.
-	 			float x = -420.0723f;
-	 			Vector3 position = car.position;
-	 			position.x = x;
-	 			car.position = position;
-	 			float y = -15.92421f;
-	 			position = car.position;
-	 			position.y = y;
-	 			car.position = position;
-	 			float z = -631.4049f;
-	 			position = car.position;
-	 			position.z = z;
-	 			car.position = position;
+	 			car.position = new Vector3(-420.0723f, -15.92421f, -631.4049f);
 	 			// The run gets 40 seconds from now, the same as the value used when Play is
 	 			// pressed.
 	 			timer.startTime = Time.timeSinceLevelLoad+40;

@@ -98,8 +98,6 @@ public float OrbitSpeed = 1;
 	}
 	
 	public void Update () {
-	bool x = true;
-	bool y = true;
 		// Escape toggles the quit menu, muting the audio and freezing time. Both checks read the
 		// value before the flip at the end, so only one branch runs per press.
 		if(Input.GetKeyDown(KeyCode.Escape)){
@@ -109,7 +107,7 @@ public float OrbitSpeed = 1;
 				MainMenuItems.active = false;
 				Time.timeScale=0;
 			}
-			if(quitCheck==y){
+			if(quitCheck){
 			AudioListener.volume = PlayerPrefs.GetInt("Volume", 1);
 			quitMenuItems.active=false;
 				MainMenuItems.active = true;
@@ -118,7 +116,7 @@ public float OrbitSpeed = 1;
 			quitCheck = !quitCheck;
 		}
 		
-		if(MainMenuItems.active==x){
+		if(MainMenuItems.active){
 			TimeUpMenu.active= false; 
 			if(!menuAd)
 				menuAd=true;

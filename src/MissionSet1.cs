@@ -19,8 +19,6 @@ public class MissionSet1 : MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
-        // HasKey results are compared against this true value.
-        bool required = true;
         // A missing key reads as 0; the set stays live until three goals are recorded.
         if (PlayerPrefs.GetInt("Mission1ObsCount") < 3)
         {
@@ -45,15 +43,15 @@ public class MissionSet1 : MonoBehaviour
                 PlayerPrefs.SetInt("Mission1ObsCount", PlayerPrefs.GetInt("Mission1ObsCount") + 1);
             }
             // Shows ticks earned in earlier runs, even though the goal conditions are not met now.
-            if (PlayerPrefs.HasKey("Tick1_1Value") == required && PlayerPrefs.GetString("Tick1_1Value") == "true")
+            if (PlayerPrefs.HasKey("Tick1_1Value") && PlayerPrefs.GetString("Tick1_1Value") == "true")
             {
                 this.Tick1_1.active = true;
             }
-            if (PlayerPrefs.HasKey("Tick1_2Value") == required && PlayerPrefs.GetString("Tick1_2Value") == "true")
+            if (PlayerPrefs.HasKey("Tick1_2Value") && PlayerPrefs.GetString("Tick1_2Value") == "true")
             {
                 this.Tick1_2.active = true;
             }
-            if (PlayerPrefs.HasKey("Tick1_3Value") == required && PlayerPrefs.GetString("Tick1_3Value") == "true")
+            if (PlayerPrefs.HasKey("Tick1_3Value") && PlayerPrefs.GetString("Tick1_3Value") == "true")
             {
                 this.Tick1_3.active = true;
             }

@@ -13,7 +13,6 @@ public class MissionSet2 : MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
-        bool required = true;
         // Unlike set 1, this keeps running after all three goals are done, since it checks <= 3.
         if (PlayerPrefs.GetInt("Mission2ObsCount") <= 3)
         {
@@ -36,15 +35,15 @@ public class MissionSet2 : MonoBehaviour
                 this.Tick1_3.active = true;
                 PlayerPrefs.SetInt("Mission2ObsCount", PlayerPrefs.GetInt("Mission2ObsCount") + 1);
             }
-            if (PlayerPrefs.HasKey("Tick2_1Value") == required && PlayerPrefs.GetString("Tick2_1Value") == "true")
+            if (PlayerPrefs.HasKey("Tick2_1Value") && PlayerPrefs.GetString("Tick2_1Value") == "true")
             {
                 this.Tick1_1.active = true;
             }
-            if (PlayerPrefs.HasKey("Tick2_2Value") == required && PlayerPrefs.GetString("Tick2_2Value") == "true")
+            if (PlayerPrefs.HasKey("Tick2_2Value") && PlayerPrefs.GetString("Tick2_2Value") == "true")
             {
                 this.Tick1_2.active = true;
             }
-            if (PlayerPrefs.HasKey("Tick2_3Value") == required && PlayerPrefs.GetString("Tick2_3Value") == "true")
+            if (PlayerPrefs.HasKey("Tick2_3Value") && PlayerPrefs.GetString("Tick2_3Value") == "true")
             {
                 this.Tick1_3.active = true;
             }

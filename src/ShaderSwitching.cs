@@ -58,64 +58,15 @@ public class ShaderSwitching : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        bool boolean2 = true;
         // Invisibility only fires when a double tap arrives with a full progress bar; DoubleTap is
         // cleared at the end so one tap triggers once.
-        if (Control.DoubleTap == boolean2 && progressBarFull == boolean2)
+        if (Control.DoubleTap && progressBarFull)
         {
             transform.renderer.material.shader = Shader.Find("Transparent/Diffuse");
-            float num;
-            Color color;
-            // Color is a struct, so each channel is copied out, changed and written back;
-            // assigning a channel of the property directly would not compile.
-            num = 0.2392150f;
-            color = transform.renderer.material.color;
-            color.r = num;
-            transform.renderer.material.color = color;
-            float num2;
-            Color color2;
-            num2 = 0.5333330f;
-            color2 = transform.renderer.material.color;
-            color2.g = num2;
-            transform.renderer.material.color = color2;
-            float num3;
-            Color color3;
-            num3 = 0.09803900f;
-            color3 = transform.renderer.material.color;
-            color3.b = num3;
-            transform.renderer.material.color = color3;
-            float num4;
-            Color color4;
-            num4 = 0.2352940f;
-            color4 = transform.renderer.material.color;
-            color4.a = num4;
-            transform.renderer.material.color = color4;
+            transform.renderer.material.color = new Color(0.2392150f, 0.5333330f, 0.09803900f, 0.2352940f);
             // The deck gets the same tint as the player so the two read as one translucent object.
             skateboard_Deck.transform.renderer.material.shader = Shader.Find("Transparent/Diffuse");
-            float num5;
-            Color color5;
-            num5 = 0.2392150f;
-            color5 = skateboard_Deck.transform.renderer.material.color;
-            color5.r = num5;
-            skateboard_Deck.transform.renderer.material.color = color5;
-            float num6;
-            Color color6;
-            num6 = 0.5333330f;
-            color6 = skateboard_Deck.transform.renderer.material.color;
-            color6.g = num6;
-            skateboard_Deck.transform.renderer.material.color = color6;
-            float num7;
-            Color color7;
-            num7 = 0.09803900f;
-            color7 = skateboard_Deck.transform.renderer.material.color;
-            color7.b = num7;
-            skateboard_Deck.transform.renderer.material.color = color7;
-            float num8;
-            Color color8;
-            num8 = 0.2352940f;
-            color8 = skateboard_Deck.transform.renderer.material.color;
-            color8.a = num8;
-            skateboard_Deck.transform.renderer.material.color = color8;
+            skateboard_Deck.transform.renderer.material.color = new Color(0.2392150f, 0.5333330f, 0.09803900f, 0.2352940f);
             shieldEffect.active = true;
             OneTimeShield = true;
             // More upgrade clicks give a longer effect, two seconds per step: 0 gives 6 s, 4 gives
@@ -146,55 +97,9 @@ public class ShaderSwitching : MonoBehaviour
         if (PowerUps.SpeedBoosterActive && (OneTimeBooster == false))
         {
             transform.renderer.material.shader = Shader.Find("Transparent/Diffuse");
-            int num9;
-            Color color9;
-            num9 = 0;
-            color9 = transform.renderer.material.color;
-            color9.r = num9;
-            transform.renderer.material.color = color9;
-            int num10;
-            Color color10;
-            num10 = 0;
-            color10 = transform.renderer.material.color;
-            color10.g = num10;
-            transform.renderer.material.color = color10;
-            int num11;
-            Color color11;
-            num11 = 1;
-            color11 = transform.renderer.material.color;
-            color11.b = num11;
-            transform.renderer.material.color = color11;
-            float num12;
-            Color color12;
-            num12 = 0.2352940f;
-            color12 = transform.renderer.material.color;
-            color12.a = num12;
-            transform.renderer.material.color = color12;
+            transform.renderer.material.color = new Color(0, 0, 1, 0.2352940f);
             skateboard_Deck.transform.renderer.material.shader = Shader.Find("Transparent/Diffuse");
-            int num13;
-            Color color13;
-            num13 = 0;
-            color13 = skateboard_Deck.transform.renderer.material.color;
-            color13.r = num13;
-            skateboard_Deck.transform.renderer.material.color = color13;
-            int num14;
-            Color color14;
-            num14 = 0;
-            color14 = skateboard_Deck.transform.renderer.material.color;
-            color14.g = num14;
-            skateboard_Deck.transform.renderer.material.color = color14;
-            int num15;
-            Color color15;
-            num15 = 1;
-            color15 = skateboard_Deck.transform.renderer.material.color;
-            color15.b = num15;
-            skateboard_Deck.transform.renderer.material.color = color15;
-            float num16;
-            Color color16;
-            num16 = 0.2352940f;
-            color16 = skateboard_Deck.transform.renderer.material.color;
-            color16.a = num16;
-            skateboard_Deck.transform.renderer.material.color = color16;
+            skateboard_Deck.transform.renderer.material.color = new Color(0, 0, 1, 0.2352940f);
             // Boost lasts 4 s at 0 clicks, rising two seconds per click to a cap of 14 s at 5 or
             // more.
             if (PlayerPrefs.GetInt("BoostClickCount" + nextSelection.count) == 0)
@@ -224,56 +129,10 @@ public class ShaderSwitching : MonoBehaviour
     {
         progressBarFull = false;
         transform.renderer.material.shader = Shader.Find("Mobile/Vertex Colored");
-        float num;
-        Color color;
         // Player and deck have different base colours, so each gets its own restore values.
-        num = 0.509803f;
-        color = transform.renderer.material.color;
-        color.r = num;
-        transform.renderer.material.color = color;
-        float num2;
-        Color color2;
-        num2 = 0.5333330f;
-        color2 = transform.renderer.material.color;
-        color2.g = num2;
-        transform.renderer.material.color = color2;
-        float num3;
-        Color color3;
-        num3 = 0.50196f;
-        color3 = transform.renderer.material.color;
-        color3.b = num3;
-        transform.renderer.material.color = color3;
-        float num4;
-        Color color4;
-        num4 = 0.3686270f;
-        color4 = transform.renderer.material.color;
-        color4.a = num4;
-        transform.renderer.material.color = color4;
+        transform.renderer.material.color = new Color(0.509803f, 0.5333330f, 0.50196f, 0.3686270f);
         skateboard_Deck.transform.renderer.material.shader = Shader.Find("Mobile/Vertex Colored");
-        float num5;
-        Color color5;
-        num5 = 0.788235f;
-        color5 = skateboard_Deck.transform.renderer.material.color;
-        color5.r = num5;
-        skateboard_Deck.transform.renderer.material.color = color5;
-        float num6;
-        Color color6;
-        num6 = 0.788235f;
-        color6 = skateboard_Deck.transform.renderer.material.color;
-        color6.g = num6;
-        skateboard_Deck.transform.renderer.material.color = color6;
-        float num7;
-        Color color7;
-        num7 = 0.788235f;
-        color7 = skateboard_Deck.transform.renderer.material.color;
-        color7.b = num7;
-        skateboard_Deck.transform.renderer.material.color = color7;
-        int num8;
-        Color color8;
-        num8 = 1;
-        color8 = skateboard_Deck.transform.renderer.material.color;
-        color8.a = num8;
-        skateboard_Deck.transform.renderer.material.color = color8;
+        skateboard_Deck.transform.renderer.material.color = new Color(0.788235f, 0.788235f, 0.788235f, 1);
         // Only the invisibility restore hides the shield; the boost restore leaves it unchanged.
         shieldEffect.active = false;
         OneTimeShield = false;
@@ -291,55 +150,9 @@ public class ShaderSwitching : MonoBehaviour
         if (OneTimeShield)
             return;
         transform.renderer.material.shader = Shader.Find("Mobile/Vertex Colored");
-        float num;
-        Color color;
-        num = 0.509803f;
-        color = transform.renderer.material.color;
-        color.r = num;
-        transform.renderer.material.color = color;
-        float num2;
-        Color color2;
-        num2 = 0.5333330f;
-        color2 = transform.renderer.material.color;
-        color2.g = num2;
-        transform.renderer.material.color = color2;
-        float num3;
-        Color color3;
-        num3 = 0.50196f;
-        color3 = transform.renderer.material.color;
-        color3.b = num3;
-        transform.renderer.material.color = color3;
-        float num4;
-        Color color4;
-        num4 = 0.3686270f;
-        color4 = transform.renderer.material.color;
-        color4.a = num4;
-        transform.renderer.material.color = color4;
+        transform.renderer.material.color = new Color(0.509803f, 0.5333330f, 0.50196f, 0.3686270f);
         skateboard_Deck.transform.renderer.material.shader = Shader.Find("Mobile/Vertex Colored");
-        float num5;
-        Color color5;
-        num5 = 0.788235f;
-        color5 = skateboard_Deck.transform.renderer.material.color;
-        color5.r = num5;
-        skateboard_Deck.transform.renderer.material.color = color5;
-        float num6;
-        Color color6;
-        num6 = 0.788235f;
-        color6 = skateboard_Deck.transform.renderer.material.color;
-        color6.g = num6;
-        skateboard_Deck.transform.renderer.material.color = color6;
-        float num7;
-        Color color7;
-        num7 = 0.788235f;
-        color7 = skateboard_Deck.transform.renderer.material.color;
-        color7.b = num7;
-        skateboard_Deck.transform.renderer.material.color = color7;
-        int num8;
-        Color color8;
-        num8 = 1;
-        color8 = skateboard_Deck.transform.renderer.material.color;
-        color8.a = num8;
-        skateboard_Deck.transform.renderer.material.color = color8;
+        skateboard_Deck.transform.renderer.material.color = new Color(0.788235f, 0.788235f, 0.788235f, 1);
         collide.active = true;
     }
 

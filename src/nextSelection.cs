@@ -52,10 +52,9 @@ public class nextSelection : MonoBehaviour {
 	/// </summary>
 	public virtual void FixedUpdate () {
 		
-		var number = true;
 		
 		locking();
-		if(PlayerPrefs.HasKey("CoinsValT")==number)
+		if(PlayerPrefs.HasKey("CoinsValT"))
 		coinsDisplay.text = PlayerPrefs.GetInt("CoinsValT").ToString();
 
 	

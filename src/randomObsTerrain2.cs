@@ -48,15 +48,13 @@ public class randomObsTerrain2 : MonoBehaviour
 		}
 	IEnumerator CallinFixed()
 	{
-		// firstTime is always true, so the next block runs only while oneTime is still true.
-		bool firstTime = true;
 		if (checking == false) {
 			// Only coroutines started before checking was set wait 13 seconds; later ones run
 			// straight away.
 			yield return new WaitForSeconds (13f);
 			checking = true;
 		}
-		if (oneTime == firstTime) {
+		if (oneTime) {
 			// Disables the first straight's spawner and tile recycling once this X-running leg
 			// takes over.
 			RandomObsTerrain1.enabled = false;

@@ -86,10 +86,9 @@ public class selectionMenu : MonoBehaviour {
 		
 		
 		
-		float camX = transform.position.x;
 	    Vector3 tempPos = transform.position;
 		// x is pinned every step, so forward motion from LateUpdate cannot drift sideways.
-		tempPos.x = camX = 1037.87f;  
+		tempPos.x = 1037.87f;  
 		transform.position = tempPos;
 
 

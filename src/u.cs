@@ -44,13 +44,12 @@ public class u : MonoBehaviour {
 	
 	public virtual void Start () {
 		
-		var  par = true;
 		
 		
 		
 		
 		// Once the tilt tutorial has been seen, the invisibility flag is set on every later start.
-		if(PlayerPrefs.HasKey("TiltCollectCoins")==par)
+		if(PlayerPrefs.HasKey("TiltCollectCoins"))
 			
 			PlayerPrefs.SetInt("DoubleTapToActivateInvsibility",1);
 		
