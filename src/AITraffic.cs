@@ -28,10 +28,10 @@ public class AITraffic : MonoBehaviour {
 		Single = true;
 
 		PlayerCar = GameObject.FindWithTag("Player");
-		// Each of these methods reschedules itself, so Horn_Listner runs on two independent
+		// Each of these methods reschedules itself, so TryLaneChange runs on two independent
 		// timers, every 2s and every 3s.
-		Invoke ("ChangeSignleValue", 2f);
-		Invoke ("abc", 3f);
+		Invoke ("TryLaneChangeEvery2s", 2f);
+		Invoke ("TryLaneChangeEvery3s", 3f);
 
 	
 	}
@@ -108,13 +108,13 @@ public class AITraffic : MonoBehaviour {
 	
 	}
 
-	void abc(){
-		Horn_Listner ();
+	void TryLaneChangeEvery3s(){
+		TryLaneChange ();
 		
-		Invoke ("abc", 3f);
+		Invoke ("TryLaneChangeEvery3s", 3f);
 	}
 
-	public void Horn_Listner()
+	public void TryLaneChange()
 	{
 
 		Single = false;
@@ -122,7 +122,7 @@ public class AITraffic : MonoBehaviour {
 		// right is tried first slightly more often.
 		if(Random.Range(1,10)%2 == 1)
 		{
-			if(ChangeLane(Vector3.right,true))
+			if(LaneIsClear(Vector3.right,true))
 			{
 				MoveRight = true;
 				targetpositionx = transform.position.x + 10;
@@ -135,7 +135,7 @@ public class AITraffic : MonoBehaviour {
 				transform.position = Vector3.Lerp(transform.position,new Vector3(transform.position.x + 6,transform.position.y,transform.position.z),Time.deltaTime*2);
 			}
 
-			else if(ChangeLane(Vector3.left,false))
+			else if(LaneIsClear(Vector3.left,false))
 			{
 				MoveLeft = true;
 				targetpositionx = transform.position.x - 10;
@@ -144,7 +144,7 @@ public class AITraffic : MonoBehaviour {
 				transform.position = new Vector3(Mathf.Lerp(transform.position.x,transform.position.x - 6,Time.deltaTime * 2),transform.position.y,transform.position.z);
 			}
 		}
-		else if(ChangeLane(Vector3.left,false))
+		else if(LaneIsClear(Vector3.left,false))
 		{
 			MoveLeft = true;
 			targetpositionx = transform.position.x - 6;
@@ -152,7 +152,7 @@ public class AITraffic : MonoBehaviour {
 		
 			transform.position = new Vector3(Mathf.Lerp(transform.position.x,transform.position.x - 6,Time.deltaTime * 2),transform.position.y,transform.position.z);
 		}
-		else if(ChangeLane(Vector3.right,true))
+		else if(LaneIsClear(Vector3.right,true))
 		{
 			MoveRight = true;
 			targetpositionx = transform.position.x + 6;
@@ -172,17 +172,17 @@ public class AITraffic : MonoBehaviour {
 		MoveRight = true;
 	}
 
-	void ChangeSignleValue()
+	void TryLaneChangeEvery2s()
 	{
-		Horn_Listner ();
-		Invoke("ChangeSignleValue",2);
+		TryLaneChange ();
+		Invoke("TryLaneChangeEvery2s",2);
 	}
 
 	/// <summary>
 	/// Returns true only when none of seven rays hits anything. The fan is at 0, ±25, ±45 and ±60
 	/// degrees around the lateral direction, cast 9 to 12 units.
 	/// </summary>
-	bool ChangeLane(Vector3 RayCastDirection,bool R)
+	bool LaneIsClear(Vector3 RayCastDirection,bool R)
 	{
 		Vector3 Playerpos;
 		if(R)

@@ -18,17 +18,17 @@ public class CameraView : MonoBehaviour {
 	
 		// Cycles through three presets: chase (8, 15), close (3, -4), then overhead (50, 50). Any
 		// other pair matches no branch, so the click does nothing.
-		if(CarCameraScript.height1==8 && CarCameraScript.distance1==15){
-			CarCameraScript.height1=3;
-			CarCameraScript.distance1=-4;
+		if(CarCameraScript.height==8 && CarCameraScript.distance==15){
+			CarCameraScript.height=3;
+			CarCameraScript.distance=-4;
 		}
-		else if(CarCameraScript.height1==3 && CarCameraScript.distance1==-4){
-			CarCameraScript.height1=50;
-			CarCameraScript.distance1=50;
+		else if(CarCameraScript.height==3 && CarCameraScript.distance==-4){
+			CarCameraScript.height=50;
+			CarCameraScript.distance=50;
 		}
-		else if(CarCameraScript.height1==50 && CarCameraScript.distance1==50){
-			CarCameraScript.height1=8;
-			CarCameraScript.distance1=15;
+		else if(CarCameraScript.height==50 && CarCameraScript.distance==50){
+			CarCameraScript.height=8;
+			CarCameraScript.distance=15;
 		}
 	}
 }

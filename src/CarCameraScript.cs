@@ -4,8 +4,8 @@ using UnityEngine;
 public class CarCameraScript : MonoBehaviour {
 	
 	public Transform car;
-	public static int distance1;
-	public static int height1;
+	public static int distance;
+	public static int height;
 	public float zoomRatio= 0.5f;
 	public float defaultFOV= 60;
 	
@@ -14,12 +14,12 @@ public class CarCameraScript : MonoBehaviour {
 	public void Start () {
 		// These statics are reset here because CameraView reads and changes them, and a level
 		// reload keeps static values.
-		height1 = 8;
-		distance1 = 15;
+		height = 8;
+		distance = 15;
 	}
 	public void LateUpdate () {
 		float wantedRotationAngle = rotationVector.y;
-		float wantedHeight = car.position.y + height1 ;
+		float wantedHeight = car.position.y + height ;
 		
 		float currentRotationAngle = transform.eulerAngles.y;
 		float currentHeight = transform.position.y;
@@ -32,20 +32,20 @@ public class CarCameraScript : MonoBehaviour {
 		
 		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle , 0);
 		transform.position = car.position;
-		// The camera is placed distance1 units behind the car along the smoothed yaw; a negative
+		// The camera is placed distance units behind the car along the smoothed yaw; a negative
 		// distance puts it in front.
-		transform.position -= currentRotation * Vector3.forward * distance1;
+		transform.position -= currentRotation * Vector3.forward * distance;
 		Vector3 position = transform.position;
 		position.y = currentHeight;
 		transform.position = position;
 	
 		// Only the chase and overhead presets look at the car; the close preset copies the car's
 		// rotation instead.
-		if(height1 == 8 && distance1 == 15) 
+		if(height == 8 && distance == 15) 
 
 			transform.LookAt(car);
 		
-		else if(height1 == 50 && distance1 == 50) 
+		else if(height == 50 && distance == 50) 
 			transform.LookAt(car);
 
 		

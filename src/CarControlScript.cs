@@ -140,15 +140,15 @@ public bool braked;
 		wheelRRTrans.Rotate(wheelFL.rpm / 60 * 360 * Time.deltaTime, 0,0);
 		
 		// The front wheels are going to steer on the right (corresponding) axis (in this case Y axis)
-		float wheelRY = wheelFL.steerAngle - wheelFLTrans.localEulerAngles.z;
+		float wheelFLSteerAngle = wheelFL.steerAngle - wheelFLTrans.localEulerAngles.z;
 		Vector3 wheelFLAngles = wheelFLTrans.localEulerAngles;
-		wheelFLAngles.y = wheelRY;
+		wheelFLAngles.y = wheelFLSteerAngle;
 		wheelFLTrans.localEulerAngles = wheelFLAngles;
 		
 		
-		float wheelStearAngle = wheelFR.steerAngle - wheelFRTrans.localEulerAngles.z;
+		float wheelFRSteerAngle = wheelFR.steerAngle - wheelFRTrans.localEulerAngles.z;
 		Vector3 wheelFRAngles = wheelFRTrans.localEulerAngles;
-		wheelFRAngles.y = wheelStearAngle;
+		wheelFRAngles.y = wheelFRSteerAngle;
 		wheelFRTrans.localEulerAngles = wheelFRAngles;
 		
 		

@@ -21,7 +21,7 @@ public class Control : MonoBehaviour
 	public bool TouchEnd2;
 	public int count;
 	[System.NonSerialized]
-	public static bool pausedd;
+	public static bool paused;
 	[System.NonSerialized]
 	public static bool DoubleTap;
 	public bool xPos;
@@ -47,7 +47,7 @@ public class Control : MonoBehaviour
 	{
 		// -1 keeps the screen from sleeping during play.
 		Screen.sleepTimeout = -1;
-		pausedd = false;
+		paused = false;
 		DoubleTap = false;
 		count = 0;
 		// Sets the flag if the run lasts 360 seconds.
@@ -93,7 +93,7 @@ public class Control : MonoBehaviour
 	public virtual void Update ()
 	{
 		if(Input.GetKeyUp ("escape")) {
-		pausedd =! pausedd ;
+		paused =! paused ;
 		}
 		// Keeps the saved total at least as large as this run's distance.
 		if(PlayerPrefs.GetInt("TotalDistance") < distance) {
@@ -275,10 +275,10 @@ public class Control : MonoBehaviour
 	public virtual void OnDisable ()
 	{
 		// One second after this component is disabled, the game-over panel replaces Panel.
-		Invoke ("abc" , 1);
+		Invoke ("ShowGameOverPanel" , 1);
 	}
 
-	public virtual void abc ()
+	public virtual void ShowGameOverPanel ()
 	{
 		GameOverPanel.active = true;
 		Panel.active = false;

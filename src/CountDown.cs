@@ -56,7 +56,7 @@ public Transform MainMenuItems;
 	/// Called every frame. The elapsed counter drives 3, 2, 1 and GO for the first 5 s, then clears
 	/// the text.
 	/// </summary>
-	public void MyStart() {
+	public void RunCountDown() {
 		
 		if(MainMenuScript.playClicked){
 			lastUpdated += Time.deltaTime;
@@ -100,7 +100,7 @@ public Transform MainMenuItems;
 	}
 	
 	public void Update () {
-	MyStart();	
+	RunCountDown();	
 		
 		// Time-up menu touches: Main Menu reloads scene 0, and Restart resets the run in place.
 		if(timeUpMenu.active){
@@ -132,7 +132,7 @@ public Transform MainMenuItems;
 				timer.points =0;
 				score.active =true;
 				EngineStart.Play();
-				// Zeroing the counter replays the countdown; playClicked must be true for MyStart
+				// Zeroing the counter replays the countdown; playClicked must be true for RunCountDown
 				// to run it.
 				lastUpdated =0;
 				Pause.active = true;
@@ -162,7 +162,7 @@ public Transform MainMenuItems;
 				clock7.active = true;
 				clock8.active = true;
 				clock9.active = true;
-				timer.test =0;
+				timer.timeUpCount =0;
 			}
 			
 			}

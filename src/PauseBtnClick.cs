@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pauses either from its own click or when Control.pausedd is already set elsewhere.
+/// Pauses either from its own click or when Control.paused is already set elsewhere.
 /// </summary>
 public class PauseBtnClick : MonoBehaviour 
 	{
@@ -20,7 +20,7 @@ public class PauseBtnClick : MonoBehaviour
 		{
 		// Checked every physics step; hiding this button stops further checks until it is shown
 		// again.
-		if (Control.pausedd) {
+		if (Control.paused) {
 			Debug.Log ("abc");
 			AudioListener.volume = 0;
 			// With timeScale at zero, Invoke and WaitForSeconds timers elsewhere stop advancing
@@ -39,7 +39,7 @@ public class PauseBtnClick : MonoBehaviour
 			ScrollContainer.active = true;
 			PauseMenuPanel.active = true;
 			gameObject.active = false;
-			Control.pausedd = true;
+			Control.paused = true;
 		}
 
 

@@ -11,9 +11,9 @@ public class ResumeBtn : MonoBehaviour {
 	}
 	
 	public void Update () {
-		// Runs every frame, so when Control.pausedd is cleared anywhere else, the pause menu hides
+		// Runs every frame, so when Control.paused is cleared anywhere else, the pause menu hides
 		// itself without this button being clicked.
-		if(!(Control.pausedd)){
+		if(!(Control.paused)){
 			AudioListener.volume = PlayerPrefs.GetInt("Volume");
 			Time.timeScale =1;
 			ScrollContainer.active=false;
@@ -41,6 +41,6 @@ public class ResumeBtn : MonoBehaviour {
 		PauseMenuPanel.active=false;
 		pausebtn.active=true;            
 		// Clearing the flag keeps Update applying the same unpaused state on every later frame.
-		Control.pausedd=false;
+		Control.paused=false;
 	}
 }

@@ -117,7 +117,7 @@ public class ShaderSwitching : MonoBehaviour
 
             // BoostEffectTime is written to the shared PowerUps field here, so other code reading
             // it sees the upgraded duration.
-            Invoke("NormalShader1", PowerUps.BoostEffectTime);
+            Invoke("NormalShaderAfterBoost", PowerUps.BoostEffectTime);
             OneTimeBooster = true;
         }
     }
@@ -143,7 +143,7 @@ public class ShaderSwitching : MonoBehaviour
     /// Restore after a speed boost; it mirrors NormalShader but does not touch the shield effect,
     /// and leaves the invisibility look and the collider to NormalShader while the shield is on.
     /// </summary>
-    public virtual void NormalShader1()
+    public virtual void NormalShaderAfterBoost()
     {
         // This clears progressBarFull, so a boost ending also empties a charged invisibility bar.
         progressBarFull = false;

@@ -20,14 +20,14 @@ public virtual void Update () {
 	Debug.Log("Turn");
 		TurnText.guiText.text = "TURN AHEAD";
 	// Any collider entering shows the warning, which hides one second later.
-	Invoke ("hideLevelText",1);
+	Invoke ("hideTurnText",1);
 	Debug.Log ("Enter collided");
 	}
 	
 	/// <summary>
 	/// Called by name through Invoke, so renaming it stops the hide.
 	/// </summary>
-	public virtual void hideLevelText(){
+	public virtual void hideTurnText(){
 	TurnText.enabled = false;
 	}
 	

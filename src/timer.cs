@@ -36,13 +36,13 @@ public class timer : MonoBehaviour {
 	
 	public GUITexture TimeGraphics;
 	public GUIText bestTimeUp;
-	static public int test;
+	static public int timeUpCount;
 	// Use this for initialization
 	public virtual void Start () {
         startTime = 40;
 		check=true;
 		timeAd = false;
-		test=0;
+		timeUpCount=0;
 		points=0;
         // Saved as a float and truncated to whole points for display.
         highScore = (int)PlayerPrefs.GetFloat("HighScore");
@@ -82,10 +82,10 @@ if (check == true)
 
    if (seconds < 0)
    {
-		// test lets timeAd be raised only once until Start resets it.
-		if(test==0){
+		// timeUpCount lets timeAd be raised only once until Start resets it.
+		if(timeUpCount==0){
 		timeAd = true;
-		test++;
+		timeUpCount++;
 		}
 	 Debug.Log ("TimeUPTrue");
      car.rigidbody.isKinematic = true;

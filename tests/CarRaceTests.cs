@@ -209,11 +209,11 @@ public class CarRaceTests : EngineTest
 		foreach (int[] preset in new[] { new[] { 3, -4 }, new[] { 50, 50 }, new[] { 8, 15 } })
 		{
 			Host.Click("CameraView", "OnMouseDown");
-			Assert.Equal(preset, new[] { CarCameraScript.height1, CarCameraScript.distance1 });
+			Assert.Equal(preset, new[] { CarCameraScript.height, CarCameraScript.distance });
 		}
-		CarCameraScript.height1 = 5;
+		CarCameraScript.height = 5;
 		Host.Click("CameraView", "OnMouseDown");
-		Assert.Equal(new[] { 5, 15 }, new[] { CarCameraScript.height1, CarCameraScript.distance1 });
+		Assert.Equal(new[] { 5, 15 }, new[] { CarCameraScript.height, CarCameraScript.distance });
 	}
 
 	[Fact]
