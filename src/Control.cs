@@ -45,8 +45,7 @@ public class Control : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		// -1 keeps the screen from sleeping during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		paused = false;
 		DoubleTap = false;
 		count = 0;
