@@ -61,13 +61,13 @@ public class Coins : MonoBehaviour
 			
 			// The Y value comes from the prefab, so packs keep their authored height.
 			pos = new Vector3(transform.position.x,ad.transform.position.y, transform.position.z-100);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			coinPack=Instantiate(ad, pos, rot) as Transform;
 		} 
 		else {
 			
 			pos = new Vector3(transform.position.x+100,ad.transform.position.y, transform.position.z);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			coinPack=Instantiate(ad, pos, rot) as Transform;
 			// On the +X leg the pack is turned to yaw 270 so its rows run along the new road.
 			coinPack.transform.eulerAngles = new Vector3(0,270,0);
@@ -82,13 +82,13 @@ public class Coins : MonoBehaviour
 		if (!TurnDesert.active || TurnCity.active) {
 			
 			pos = new Vector3(transform.position.x,MagnetCoin.transform.position.y, transform.position.z-70);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			Instantiate(MagnetCoin, pos, rot);
 		} 
 		else {
 			
 			pos = new Vector3(transform.position.x+70,MagnetCoin.transform.position.y, transform.position.z);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			Instantiate(MagnetCoin, pos, rot);
 		}
 	}
@@ -98,13 +98,13 @@ public class Coins : MonoBehaviour
 		if (!TurnDesert.active || TurnCity.active) {
 			
 			pos = new Vector3(transform.position.x,CoinDoubler.transform.position.y, transform.position.z-70);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			Instantiate(CoinDoubler, pos, rot);
 		} 
 		else {
 			
 			pos = new Vector3(transform.position.x+70,CoinDoubler.transform.position.y, transform.position.z);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			Instantiate(CoinDoubler, pos, rot);
 		}
 	}
@@ -114,13 +114,13 @@ public class Coins : MonoBehaviour
 		if (!TurnDesert.active || TurnCity.active) {
 			
 			pos = new Vector3(transform.position.x,SpeedBoosterCoin.transform.position.y, transform.position.z-70);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			Instantiate(SpeedBoosterCoin, pos, rot);
 		} 
 		else {
 			
 			pos = new Vector3(transform.position.x+70,SpeedBoosterCoin.transform.position.y, transform.position.z);
-			rot = Quaternion.EulerAngles (0, 0, 0);
+			rot = Quaternion.identity;
 			Instantiate(SpeedBoosterCoin, pos, rot);
 		}
 	}

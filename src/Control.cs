@@ -105,7 +105,7 @@ public class Control : MonoBehaviour
 		// Straight-line distance from the start, truncated to whole units.
 		distance = (int)Vector3.Distance(InitialPosition , transform.position);
 		// Clears velocity each step so the rider moves only by Translate.
-		transform.rigidbody.velocity = new Vector3(0 , 0 , 0);
+		transform.rigidbody.velocity = Vector3.zero;
 		if(!(force >= 80)) {
 		// Speeds up by 0.001 per step up to 80. At 50 steps per second, going from 20 to 80 takes
 		// about 20 minutes.
