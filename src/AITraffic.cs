@@ -9,13 +9,13 @@ public class AITraffic : MonoBehaviour {
 	GameObject PlayerCar;
 	float distP;
 	public bool Single = false;
-	Vector3 ForwardRayCast;
-	Vector3 LeftRay;
-	Vector3 LeftRay5;
-	Vector3 LeftRay10;
-	Vector3 RightRay;
-	Vector3 RightRay5;
-	Vector3 RightRay10;
+	Vector3 sideRay;
+	Vector3 rayMinus60;
+	Vector3 rayMinus25;
+	Vector3 ray45;
+	Vector3 rayMinus45;
+	Vector3 ray25;
+	Vector3 ray60;
 	bool MoveRight = false;
 	bool MoveLeft = false;
 	bool IsBoostEnter;
@@ -184,59 +184,59 @@ public class AITraffic : MonoBehaviour {
 	/// </summary>
 	bool LaneIsClear(Vector3 RayCastDirection,bool R)
 	{
-		Vector3 Playerpos;
+		Vector3 rayOrigin;
 		if(R)
 		{
 			 // Origin is offset 1.5 toward the side chosen by R and lifted 0.8, so the rays clear
 			 // the car's own body.
-			 Playerpos = new Vector3(transform.position.x +1.5f,transform.position.y + 0.8f,transform.position.z);
+			 rayOrigin = new Vector3(transform.position.x +1.5f,transform.position.y + 0.8f,transform.position.z);
 		}
 		else
 		{
-			 Playerpos = new Vector3(transform.position.x -1.5f,transform.position.y + 0.8f,transform.position.z);
+			 rayOrigin = new Vector3(transform.position.x -1.5f,transform.position.y + 0.8f,transform.position.z);
 		}
-		ForwardRayCast = transform.TransformDirection(RayCastDirection);
+		sideRay = transform.TransformDirection(RayCastDirection);
 		
 
 
 
 		
-			Quaternion Rotation = Quaternion.AngleAxis(-60f, new Vector3(0, 1, 0));
-			LeftRay = Rotation * ForwardRayCast;
-		Rotation = Quaternion.AngleAxis(-45f, new Vector3(0, 1, 0));
-		RightRay = Rotation * ForwardRayCast;
+			Quaternion Rotation = Quaternion.AngleAxis(-60f, Vector3.up);
+			rayMinus60 = Rotation * sideRay;
+		Rotation = Quaternion.AngleAxis(-45f, Vector3.up);
+		rayMinus45 = Rotation * sideRay;
 		
-		Rotation = Quaternion.AngleAxis(-25f, new Vector3(0, 1, 0));
-		LeftRay5 = Rotation * ForwardRayCast;
-		Rotation = Quaternion.AngleAxis(25f, new Vector3(0, 1, 0));
-		RightRay5 = Rotation * ForwardRayCast;
+		Rotation = Quaternion.AngleAxis(-25f, Vector3.up);
+		rayMinus25 = Rotation * sideRay;
+		Rotation = Quaternion.AngleAxis(25f, Vector3.up);
+		ray25 = Rotation * sideRay;
 		
-		Rotation = Quaternion.AngleAxis(45f, new Vector3(0, 1, 0));
-		LeftRay10 = Rotation * ForwardRayCast;
-		Rotation = Quaternion.AngleAxis(60f, new Vector3(0, 1, 0));
-		RightRay10 = Rotation * ForwardRayCast;
+		Rotation = Quaternion.AngleAxis(45f, Vector3.up);
+		ray45 = Rotation * sideRay;
+		Rotation = Quaternion.AngleAxis(60f, Vector3.up);
+		ray60 = Rotation * sideRay;
 		
 		
 
 		
 		
-		Debug.DrawRay (Playerpos, ForwardRayCast * 7, Color.yellow);
-		Debug.DrawRay (Playerpos, LeftRay * 9, Color.yellow);
-		Debug.DrawRay (Playerpos, RightRay * 7, Color.yellow);
+		Debug.DrawRay (rayOrigin, sideRay * 7, Color.yellow);
+		Debug.DrawRay (rayOrigin, rayMinus60 * 9, Color.yellow);
+		Debug.DrawRay (rayOrigin, rayMinus45 * 7, Color.yellow);
 		
-		Debug.DrawRay (Playerpos, LeftRay5 * 7, Color.yellow);
-		Debug.DrawRay (Playerpos, RightRay5 * 7, Color.yellow);
+		Debug.DrawRay (rayOrigin, rayMinus25 * 7, Color.yellow);
+		Debug.DrawRay (rayOrigin, ray25 * 7, Color.yellow);
 		
-		Debug.DrawRay (Playerpos, LeftRay10 * 7, Color.yellow);
-		Debug.DrawRay (Playerpos, RightRay10 * 9, Color.yellow);
+		Debug.DrawRay (rayOrigin, ray45 * 7, Color.yellow);
+		Debug.DrawRay (rayOrigin, ray60 * 9, Color.yellow);
 		
 		
-		if(!Physics.Raycast(Playerpos,ForwardRayCast,10)&&
-		!Physics.Raycast(Playerpos,LeftRay,12)&&!Physics.Raycast (Playerpos, RightRay, 9) &&
+		if(!Physics.Raycast(rayOrigin,sideRay,10)&&
+		!Physics.Raycast(rayOrigin,rayMinus60,12)&&!Physics.Raycast (rayOrigin, rayMinus45, 9) &&
 		   
-		   !Physics.Raycast (Playerpos, LeftRay5, 9) && !Physics.Raycast (Playerpos, RightRay5, 9)  &&
+		   !Physics.Raycast (rayOrigin, rayMinus25, 9) && !Physics.Raycast (rayOrigin, ray25, 9)  &&
 		   
-		   !Physics.Raycast (Playerpos, LeftRay10, 9) &&!Physics.Raycast (Playerpos, RightRay10, 12)  )
+		   !Physics.Raycast (rayOrigin, ray45, 9) &&!Physics.Raycast (rayOrigin, ray60, 12)  )
 		{
 			return true;
 		}

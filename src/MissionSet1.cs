@@ -67,7 +67,7 @@ public class MissionSet1 : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("Mission1ObsCount") == 3)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3(1, 1, 1);
+                this.ProgbarMissionSet1.transform.localScale = Vector3.one;
             }
         }
         else

@@ -59,7 +59,7 @@ public class MissionSet2 : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("Mission2ObsCount") == 3)
             {
-                this.ProgbarMissionSet1.transform.localScale = new Vector3(1, 1, 1);
+                this.ProgbarMissionSet1.transform.localScale = Vector3.one;
             }
         }
     }
