@@ -173,10 +173,9 @@ public bool braked;
 			
 		}
 		
-		// Tilt steering: a full 1 g sideways tilt gives 25 degrees. The "/ 1" is an integer
-		// division and has no effect.
-		wheelFL.steerAngle = 25 / 1 * Input.acceleration.x;
-		wheelFR.steerAngle = 25 / 1 * Input.acceleration.x;
+		// Tilt steering: a full 1 g sideways tilt gives 25 degrees.
+		wheelFL.steerAngle = 25 * Input.acceleration.x;
+		wheelFR.steerAngle = 25 * Input.acceleration.x;
 	}
 	
 	public void HandBrake (){
